@@ -1,0 +1,12 @@
+namespace WordTemplate1.Objets
+{
+    /// <summary>
+    /// Kinds of element the add-in handles.
+    /// </summary>
+    public enum TypeElement
+    {
+        Field,
+        Picture,
+        Fichier
+    }
+}
