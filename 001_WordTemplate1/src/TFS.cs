@@ -141,12 +141,12 @@ namespace WordTemplate1
                     if (Globals.ThisDocument.ReadDocumentProperty("Query") != null) {
                         // If the saved query is found it is shown and run; otherwise the query
                         // passed in is used.
-                        QueryItem query = (from q in Globals.ThisDocument.taskPanel.ListeQuery where q.Name == Globals.ThisDocument.ReadDocumentProperty("Query") select q).FirstOrDefault();
-                        if (query != null)
+                        QueryItem savedQuery = (from q in Globals.ThisDocument.taskPanel.ListeQuery where q.Name == Globals.ThisDocument.ReadDocumentProperty("Query") select q).FirstOrDefault();
+                        if (savedQuery != null)
                         {
                             Globals.ThisDocument.taskPanel.cbxQueries.Text = Globals.ThisDocument.ReadDocumentProperty("Query");
 
-                            ExecuteQuery(query);
+                            ExecuteQuery(savedQuery);
                            
                         }
                         else ExecuteQuery(Query);
@@ -300,7 +300,7 @@ namespace WordTemplate1
                     try { 
                         // The @project macro in stored queries is filled with the current project
                         // name.
-                        workItems = store.Query(query.QueryText, new System.Collections.Generic.Dictionary<string, string> { { "project", project.Name } });
+                        workItems = store.Query(((QueryDefinition)query).QueryText, new System.Collections.Generic.Dictionary<string, string> { { "project", project.Name } });
 
                     }
                     catch (Exception e)

@@ -18,6 +18,21 @@ namespace Microsoft.Office.Interop.Word
         string Title { [DispId(12)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(12)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
 
         /// <summary>
+        /// Free text kept with the control; AddElement stores the Guid of its element here.
+        /// </summary>
+        string Tag { [DispId(13)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(13)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+
+        /// <summary>
+        /// Identifier that Word gives the control; it stays the same while the document is open.
+        /// </summary>
+        string ID { [DispId(2)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        /// <summary>
+        /// When true the control's contents cannot be edited.
+        /// </summary>
+        bool LockContents { [DispId(6)] get; [DispId(6)] [param: In] set; }
+
+        /// <summary>
         /// For a gallery control, limits which building block type the gallery lists.
         /// </summary>
         WdBuildingBlockTypes BuildingBlockType { [DispId(21)] get; [DispId(21)] [param: In] set; }
