@@ -543,7 +543,7 @@ namespace WordTemplate1
             }
         }
      
-        private Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem GetSelectedWI()
+        internal Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem GetSelectedWI()
         {
             if (trvWI.SelectedNode != null)
             {
