@@ -518,7 +518,7 @@ namespace WordTemplate1.Formulaire
                 // met à jour dans TFS le noeud
                 css.DeleteBranches(new string[] { currentNode.Tag.ToString() }, parentUri);
                 // supprime le node selection
-                treeview.Nodes.Remove(currentNode);
+                currentNode.Remove();
             }
         }
 

@@ -35,6 +35,7 @@ namespace WordTemplate1.Objets
             Workitem = field.WorkItem;
             _referenceName = field.ReferenceName;
             _nomChamp = field.ReferenceName;
+            _name = field.Name;
             ReadOnly = !field.IsEditable;
             if (!ReadOnly)
                 ReadOnly = global::Methodes.WordTemplate1.Contents.GetReadOnly(field.ReferenceName);

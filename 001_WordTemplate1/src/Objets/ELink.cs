@@ -15,6 +15,7 @@ namespace WordTemplate1.Objets
             this.Workitem = wi;
             this.Type = TypeElement.Link;
             this.Tree =new TreeNode(Workitem.Title,0,0);
+            this.Tree.Tag = wi.Id;
         }
     }
 }
