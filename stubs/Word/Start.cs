@@ -89,15 +89,27 @@ namespace WordHost
                 bar.Controls.Add(new Label { Text = tab.Label, AutoSize = true, Font = new Font(Font, FontStyle.Bold) });
                 foreach (RibbonGroup group in tab.Groups)
                 {
-                    GroupBox box = new GroupBox { Text = group.Label, AutoSize = true };
-                    FlowLayoutPanel items = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = true, MaximumSize = new Size(0, 100) };
+                    // The group's controls in columns, as the ribbon lays them out.
+                    GroupBox box = new GroupBox { Text = group.Label, Height = 125 };
+                    int x = 6, y = 18, width = 0;
                     foreach (RibbonControl item in group.Items)
                     {
                         Control control = CreateControl(item);
                         ribbonControls[item] = control;
-                        items.Controls.Add(control);
+                        if (control is ButtonBase)
+                            control.Size = control.GetPreferredSize(Size.Empty);
+                        if (y > 18 && y + control.Height > 120)
+                        {
+                            x += width + 6;
+                            y = 18;
+                            width = 0;
+                        }
+                        control.Location = new Point(x, y);
+                        box.Controls.Add(control);
+                        y += control.Height + 3;
+                        width = Math.Max(width, control.Width);
                     }
-                    box.Controls.Add(items);
+                    box.Width = x + width + 6;
                     bar.Controls.Add(box);
                 }
             }
