@@ -60,6 +60,7 @@ namespace WordTemplate1.Tests
             TestHost.Connect();
             string title = "Created from the ribbon " + Guid.NewGuid();
             WorkItem shown = null;
+            bool wasNew = false;
             int before = ItemCount();
             TestHost.Run(() =>
             {
@@ -67,7 +68,7 @@ namespace WordTemplate1.Tests
                 TestHost.WhenShown<CreateWorkitem>(form =>
                 {
                     shown = TestHost.Field<WorkItem>(form, "_Work");
-                    Assert.True(shown.IsNew);
+                    wasNew = shown.IsNew;
                     SaveWith(form, "System.Title", title);
                 });
                 ribbon.cbbTypeWorkitem.Text = "Epic";
@@ -78,6 +79,7 @@ namespace WordTemplate1.Tests
                 ribbon.cbbTypeWorkitem.Text = "Task";
                 ribbon.btnCreate.PerformClick();
             });
+            Assert.True(wasNew);
             Assert.NotEqual(0, shown.Id);
             WorkItem saved = Store().GetWorkItem(shown.Id);
             Assert.Equal(title, saved.Title);
