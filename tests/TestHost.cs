@@ -93,15 +93,10 @@ namespace WordTemplate1.Tests
             timer.Start();
         }
 
-        /// <summary>Closes the next MessageBox (any window that isn't the program's own) and returns its text.</summary>
+        /// <summary>Closes the next MessageBox and hands on its text (Mono's MessageBox keeps it in msgbox_text).</summary>
         internal static void WhenMessage(Action<string> read)
         {
-            WhenShown<Form>(form => { read(form.Text + "|" + string.Join("|", AllText(form))); form.Close(); });
-        }
-
-        private static string[] AllText(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(AllText(c))).ToArray();
+            WhenShown<Form>(form => { read(Field<string>(form, "msgbox_text")); form.Close(); });
         }
 
         /// <summary>A private member of one of the program's forms.</summary>

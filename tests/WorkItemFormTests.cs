@@ -43,12 +43,6 @@ namespace WordTemplate1.Tests
             return panel.trvWI.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>()).First(n => ((WorkItem)n.Tag).Id == id);
         }
 
-        /// <summary>TestHost.WhenMessage reads only the controls' texts; Mono's MessageBox draws its text, kept in msgbox_text.</summary>
-        private static void WhenMessage(Action<string> read)
-        {
-            TestHost.WhenShown<Form>(form => { read(TestHost.Field<string>(form, "msgbox_text")); form.Close(); });
-        }
-
         private static IEnumerable<TreeNode> Below(TreeNode node)
         {
             return node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Below(n)));
@@ -114,7 +108,7 @@ namespace WordTemplate1.Tests
                 Assert.Equal(2, element.Workitem.Id);
 
                 TestHost.Field<MaskedTextBox>(panel, "txtID").Text = "999";
-                WhenMessage(text => message = text);
+                TestHost.WhenMessage(text => message = text);
                 Raise(TestHost.Field<Button>(panel, "btnSearch"), "OnClick");
                 Assert.Empty(list.Items);
             });
@@ -179,7 +173,7 @@ namespace WordTemplate1.Tests
                 Assert.Equal(outsideText, outside.Text);
 
                 doc.Document.Selected.Clear();
-                WhenMessage(text => message = text);
+                TestHost.WhenMessage(text => message = text);
                 apply.PerformClick();
             });
             Assert.Contains("No selection in the document does apply the information selected WI", message);
