@@ -65,11 +65,10 @@ namespace WordTemplate1.Objets
                 {
                     IsModify = true;
                     ValueDocument = value.Range.Text;
-                    // Only controls already tracked by this field are re-registered and refresh
-                    // the list of modified fields.
+                    // Only controls already tracked by this field refresh the list of modified
+                    // fields.
                     if (ContentcontrolsId.Contains(value.ID))
                     {
-                        AddContentControl(value);
                         ActualiseFieldInDocument();
                     }
                     Globals.ThisDocument.taskInformation.ActualiseInformation();
