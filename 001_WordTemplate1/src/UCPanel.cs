@@ -58,9 +58,11 @@ namespace WordTemplate1
             {
                 txtCountWI.Text = "Nb Workitem : 0 ";
                 // Setting the collection resets the counter, rebuilds the item list, clears the
-                // tree and reloads everything. The count is shown again only after loading ends.
+                // tree and the elements and reloads everything. The count is shown again only
+                // after loading ends.
                 listWorkItem = value.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>().ToList<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>();
                 trvWI.Nodes.Clear();
+                listElement.Clear();
                 // Each distinct type name gets one top-level node.
                 type = (from t in listWorkItem.Cast<WorkItem>() select t.Type.Name).Distinct().ToList<string>();
                 ChargementData();
