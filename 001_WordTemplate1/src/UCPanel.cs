@@ -391,11 +391,11 @@ namespace WordTemplate1
                     if (MethodesExtention.GetElement(cc) is EField)
                     {
                         EField e = MethodesExtention.GetElement(cc) as EField;
-                        // This check ignores case but does not trim, unlike the check made at load
-                        // time.
+                        // This check ignores case but does not trim; Modify then makes the same
+                        // check as at load time and skips read-only fields.
                         if (String.Compare(e.ValueTFS, cc.Range.Text, true) != 0)
                         {
-                            e.IsModify = true;
+                            e.Modify(cc);
                         }
                     }
                 }
