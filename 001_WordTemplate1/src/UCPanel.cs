@@ -58,9 +58,11 @@ namespace WordTemplate1
             {
                 txtCountWI.Text = "Nb Workitem : 0 ";
                 // Setting the collection resets the counter, rebuilds the item list, clears the
-                // tree and reloads everything. The count is shown again only after loading ends.
+                // tree and the elements and reloads everything. The count is shown again only
+                // after loading ends.
                 listWorkItem = value.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>().ToList<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>();
                 trvWI.Nodes.Clear();
+                listElement.Clear();
                 // Each distinct type name gets one top-level node.
                 type = (from t in listWorkItem.Cast<WorkItem>() select t.Type.Name).Distinct().ToList<string>();
                 ChargementData();
@@ -389,11 +391,11 @@ namespace WordTemplate1
                     if (MethodesExtention.GetElement(cc) is EField)
                     {
                         EField e = MethodesExtention.GetElement(cc) as EField;
-                        // This check ignores case but does not trim, unlike the check made at load
-                        // time.
+                        // This check ignores case but does not trim; Modify then makes the same
+                        // check as at load time and skips read-only fields.
                         if (String.Compare(e.ValueTFS, cc.Range.Text, true) != 0)
                         {
-                            e.IsModify = true;
+                            e.Modify(cc);
                         }
                     }
                 }
