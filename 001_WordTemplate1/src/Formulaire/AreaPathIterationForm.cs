@@ -517,6 +517,9 @@ namespace WordTemplate1.Formulaire
                 }
                 // met à jour dans TFS le noeud
                 css.DeleteBranches(new string[] { currentNode.Tag.ToString() }, parentUri);
+                // The parent is selected first: Mono leaves no node selected when the removed one is
+                // the last shown, so the buttons would keep the deleted node's state.
+                treeview.SelectedNode = currentNode.Parent;
                 // supprime le node selection
                 currentNode.Remove();
             }
