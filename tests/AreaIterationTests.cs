@@ -130,6 +130,7 @@ namespace WordTemplate1.Tests
             {
                 for (int s = 0; s < 2; s++)
                 {
+                    TestHost.Field<TabControl>(form, "tabControl1").SelectedIndex = s;
                     TreeView tv = TestHost.Field<TreeView>(form, "tv" + Trees[s]);
                     TreeNode root = tv.Nodes[0];
                     Assert.Equal(ServerTree(Trees[s]), Shape(root));
@@ -139,6 +140,9 @@ namespace WordTemplate1.Tests
                     tv.SelectedNode = mine;
                     TestHost.Field<ToolStripButton>(form, "btnDelete" + Trees[s]).PerformClick();
                     Assert.Null(mine.TreeView);
+                    // The parent is selected afterwards (Mono left none, and Add then threw): its buttons show.
+                    Assert.Same(root, tv.SelectedNode);
+                    Assert.False(TestHost.Field<ToolStripButton>(form, "btnDelete" + Trees[s]).Enabled);
                     Assert.DoesNotContain("T8 ", ServerTree(Trees[s]));
                     Assert.Equal(ServerTree(Trees[s]), Shape(root));
                 }
