@@ -1,8 +1,6 @@
 namespace WordTemplate1.Formulaire
 {
-    using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Windows.Forms;
     using Microsoft.TeamFoundation.WorkItemTracking.Client;
     using WordTemplate1.Methodes;
@@ -13,26 +11,17 @@ namespace WordTemplate1.Formulaire
     /// </summary>
     public class Form1 : Form
     {
-        private Label lblTitre;
-        private Panel panelWorkflow;
-
-        private IContainer components = null;
-
         public Form1()
         {
             this.InitializeComponent();
-        }
-
-        private void Form1_Load(object sender, EventArgs e)
-        {
+            // The view is built here rather than in Load, so that without WPF the form fails
+            // before it is shown and the caller's window goes on.
             WorkItem work = Globals.ThisDocument.taskPanel.GetSelectedWI();
-            if (work == null)
+            if (work != null)
             {
-                this.lblTitre.Text = "Select a WorkItem in the panel";
-                return;
+                this.Text = work.Type.Name + " " + work.Id + " : " + work.Title;
+                WorkflowView.Show(this, work.Type.GetTransistions(), GetStates(work.Type), work.State);
             }
-            this.lblTitre.Text = work.Type.Name + " " + work.Id + " : " + work.Title;
-            WorkflowView.Show(this.panelWorkflow, work.Type.GetTransistions(), GetStates(work.Type), work.State);
         }
 
         /// <summary>
@@ -51,56 +40,25 @@ namespace WordTemplate1.Formulaire
             return states;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.lblTitre = new System.Windows.Forms.Label();
-            this.panelWorkflow = new System.Windows.Forms.Panel();
             this.SuspendLayout();
-            // 
-            // lblTitre
-            // 
-            this.lblTitre.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblTitre.Location = new System.Drawing.Point(0, 0);
-            this.lblTitre.Name = "lblTitre";
-            this.lblTitre.Size = new System.Drawing.Size(784, 23);
-            this.lblTitre.TabIndex = 0;
-            this.lblTitre.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // panelWorkflow
-            // 
-            this.panelWorkflow.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelWorkflow.Location = new System.Drawing.Point(0, 23);
-            this.panelWorkflow.Name = "panelWorkflow";
-            this.panelWorkflow.Size = new System.Drawing.Size(784, 238);
-            this.panelWorkflow.TabIndex = 1;
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(784, 261);
-            this.Controls.Add(this.panelWorkflow);
-            this.Controls.Add(this.lblTitre);
+            this.ClientSize = new System.Drawing.Size(784, 240);
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Workflow";
-            this.Load += new System.EventHandler(this.Form1_Load);
             this.ResumeLayout(false);
         }
     }
 
     /// <summary>
     /// The WPF part of Form1, in its own class so that only this job needs WPF: the Start and the
-    /// Steps on a canvas, an arrow for each transition, hosted in the panel through an ElementHost.
+    /// Steps on a canvas, an arrow for each transition, hosted in the form through an ElementHost.
     /// </summary>
     internal static class WorkflowView
     {
@@ -155,8 +113,7 @@ namespace WordTemplate1.Formulaire
                 steps[transition.To].Polygon.Add(arrow);
             }
 
-            canvas.Width = 10 + 20 + Gap + states.Count * (StepWidth + Gap);
-            parent.Controls.Add(new System.Windows.Forms.Integration.ElementHost() { Dock = DockStyle.Fill, Child = new System.Windows.Controls.ScrollViewer() { HorizontalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto, Content = canvas } });
+            parent.Controls.Add(new System.Windows.Forms.Integration.ElementHost() { Dock = DockStyle.Fill, Child = canvas });
         }
     }
 }
