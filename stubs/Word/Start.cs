@@ -29,6 +29,8 @@ namespace WordHost
         public static void Main()
         {
             Application.EnableVisualStyles();
+            // Word reports an error of the customization's handlers and goes on.
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "Microsoft Word");
             ThisDocument document = Open();
             Application.Run(new WordWindow(document, Globals.Ribbons.RibbonTFSSpec));
         }
