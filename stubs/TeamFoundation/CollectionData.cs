@@ -149,16 +149,18 @@ namespace TeamFoundationStandIn
         public ICommonStructureService Css;
 
         // The collection the picker shows: the appSettings value "TfsCollection" (a path or a file: URI),
-        // else stubs/TeamFoundation/SampleCollection.xml next to the running program.
+        // else stubs/TeamFoundation/SampleCollection.xml next to the program (the folder of its assembly,
+        // also when another process, such as a test runner, loads it).
         public static Uri DefaultCollectionUri()
         {
+            string folder = Path.GetDirectoryName(typeof(CollectionData).Assembly.Location);
             string value = ConfigurationManager.AppSettings[SettingKey];
             if (string.IsNullOrEmpty(value))
-                value = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stubs", "TeamFoundation", "SampleCollection.xml");
+                value = Path.Combine(folder, "stubs", "TeamFoundation", "SampleCollection.xml");
             if (value.StartsWith("file:", StringComparison.OrdinalIgnoreCase) || value.Contains("://"))
                 return new Uri(value);
             if (!Path.IsPathRooted(value))
-                value = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, value);
+                value = Path.Combine(folder, value);
             return new Uri(Path.GetFullPath(value));
         }
 
