@@ -356,7 +356,7 @@ namespace WordTemplate1
                     {
                         WorkItem wi = (WorkItem)trvWI.SelectedNode.Tag;
 
-                        txtDetail.Text = wi.Description.ToString();
+                        txtDetail.Text = wi.Description;
                     }
                 }
             }
