@@ -9,8 +9,14 @@ using Xunit;
 namespace WordTemplate1.Tests
 {
     /// <summary>Jobs 1, 2, 9, 10: connect, refresh, choose a query, node detail. Mutates work item 2 only.</summary>
-    public class ConnectTests
+    public class ConnectTests : IDisposable
     {
+        // StartTests expects the shared ribbon and panel as a fresh start leaves them; Reset doesn't.
+        public void Dispose()
+        {
+            TestHost.Run(() => Disconnected(Globals.Ribbons.RibbonTFSSpec, Globals.ThisDocument.taskPanel));
+        }
+
         internal static WorkItemStore Store
         {
             get { return new TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>(); }
@@ -39,7 +45,7 @@ namespace WordTemplate1.Tests
         }
 
         // The state of a fresh start: what connecting enables is disabled again.
-        private static void Disconnected(RibbonTFSSpec ribbon, UCPanel panel)
+        internal static void Disconnected(RibbonTFSSpec ribbon, UCPanel panel)
         {
             ribbon.btnRefrech.Enabled = ribbon.btnPublish.Enabled = ribbon.btnCreate.Enabled = ribbon.cbbTypeWorkitem.Enabled = false;
             ribbon.cbbTypeWorkitem.Items.Clear();

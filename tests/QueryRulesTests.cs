@@ -9,8 +9,13 @@ using static WordTemplate1.Tests.ConnectTests;
 namespace WordTemplate1.Tests
 {
     /// <summary>The rules jobs 1, 2 and 9 rest on: the WIQL run, the flattened query list, the field categories.</summary>
-    public class QueryRulesTests
+    public class QueryRulesTests : IDisposable
     {
+        public void Dispose()
+        {
+            TestHost.Run(() => Disconnected(Globals.Ribbons.RibbonTFSSpec, Globals.ThisDocument.taskPanel));
+        }
+
         private static string V(WorkItem w, string field)
         {
             return (string)w.Fields[field].Value;
