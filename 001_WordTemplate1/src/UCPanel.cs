@@ -358,7 +358,7 @@ namespace WordTemplate1
                     {
                         WorkItem wi = (WorkItem)trvWI.SelectedNode.Tag;
 
-                        txtDetail.Text = wi.Description.ToString();
+                        txtDetail.Text = wi.Description;
                     }
                 }
             }
