@@ -13,12 +13,6 @@ namespace WordTemplate1.Tests
     // Mutates work item 4 only (its attachments and its related link to item 2).
     public class AttachmentLinkTests
     {
-        private static TreeNode Item(int id)
-        {
-            return Globals.ThisDocument.taskPanel.trvWI.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>())
-                .Single(n => n.Tag is WorkItem && ((WorkItem)n.Tag).Id == id);
-        }
-
         private static TreeNode Child(TreeNode node, string text)
         {
             return node.Nodes.Cast<TreeNode>().SingleOrDefault(n => n.Text == text);
@@ -29,15 +23,10 @@ namespace WordTemplate1.Tests
             TestHost.Field<ToolStripMenuItem>(Globals.ThisDocument.taskPanel, name).PerformClick();
         }
 
-        private static WorkItem Stored(int id)
-        {
-            return new Microsoft.TeamFoundation.Client.TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>().GetWorkItem(id);
-        }
-
         // Adds (through the menu and the form) a related link from item 4 to item 2, then refreshes.
         private static void AddLinkFrom4To2()
         {
-            Globals.ThisDocument.taskPanel.trvWI.SelectedNode = Child(Item(4), "Links");
+            Globals.ThisDocument.taskPanel.trvWI.SelectedNode = Child(TestHost.ItemNode(4), "Links");
             TestHost.WhenShown<AddLink>(form =>
             {
                 TestHost.Field<MaskedTextBox>(form, "txtID").Text = "2";
@@ -49,7 +38,7 @@ namespace WordTemplate1.Tests
 
         private static void RemoveLink4To2InStore()
         {
-            WorkItem four = Stored(4);
+            WorkItem four = TestHost.Store.GetWorkItem(4);
             Link link = four.Links.FirstOrDefault(l => ((RelatedLink)l).RelatedWorkItemId == 2);
             if (link == null) return;
             four.Open();
@@ -66,7 +55,7 @@ namespace WordTemplate1.Tests
             ThisDocument doc = TestHost.Connect("All Work Items");
             TestHost.Run(() =>
             {
-                doc.taskPanel.trvWI.SelectedNode = Child(Item(4), "Attachement");
+                doc.taskPanel.trvWI.SelectedNode = Child(TestHost.ItemNode(4), "Attachement");
                 TestHost.WhenShown<AddElementInWork>(form =>
                 {
                     TestHost.Field<TextBox>(form, "txtFichier").Text = file;
@@ -74,10 +63,10 @@ namespace WordTemplate1.Tests
                     TestHost.Field<Button>(form, "btnOK").PerformClick();
                 });
                 Menu("ajoutDunePièceJointeToolStripMenuItem");
-                Assert.Contains(Stored(4).Attachments, a => a.Name == Path.GetFileName(file) && a.Comment == "build log");
+                Assert.Contains(TestHost.Store.GetWorkItem(4).Attachments, a => a.Name == Path.GetFileName(file) && a.Comment == "build log");
 
                 Globals.Ribbons.RibbonTFSSpec.btnRefrech.PerformClick();
-                TreeNode node = Child(Child(Item(4), "Attachement"), Path.GetFileName(file));
+                TreeNode node = Child(Child(TestHost.ItemNode(4), "Attachement"), Path.GetFileName(file));
                 Assert.NotNull(node);
                 doc.taskPanel.trvWI.SelectedNode = node;
                 typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -98,9 +87,9 @@ namespace WordTemplate1.Tests
                 Globals.Ribbons.RibbonTFSSpec.btnRefrech.PerformClick();
                 AddLinkFrom4To2();
 
-                Assert.Contains(Stored(4).Links, l => ((RelatedLink)l).RelatedWorkItemId == 2);
-                WorkItem two = Stored(2);
-                TreeNode link = Child(Child(Item(4), "Links"), two.Title);
+                Assert.Contains(TestHost.Store.GetWorkItem(4).Links, l => ((RelatedLink)l).RelatedWorkItemId == 2);
+                WorkItem two = TestHost.Store.GetWorkItem(2);
+                TreeNode link = Child(Child(TestHost.ItemNode(4), "Links"), two.Title);
                 Assert.NotNull(link);
                 Assert.Equal(2, link.Tag);
                 Assert.Contains(link.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).Select(n => n.Tag).OfType<Objets.EField>(),
@@ -114,15 +103,15 @@ namespace WordTemplate1.Tests
             ThisDocument doc = TestHost.Connect("All Work Items");
             TestHost.Run(() =>
             {
-                if (!Stored(4).Links.Any(l => ((RelatedLink)l).RelatedWorkItemId == 2))
+                if (!TestHost.Store.GetWorkItem(4).Links.Any(l => ((RelatedLink)l).RelatedWorkItemId == 2))
                     AddLinkFrom4To2();
-                TreeNode link = Child(Item(4), "Links").Nodes.Cast<TreeNode>().Single(n => 2.Equals(n.Tag));
+                TreeNode link = Child(TestHost.ItemNode(4), "Links").Nodes.Cast<TreeNode>().Single(n => 2.Equals(n.Tag));
                 doc.taskPanel.trvWI.SelectedNode = link;
                 Menu("supprimerLeLienToolStripMenuItem");
 
-                Assert.DoesNotContain(Stored(4).Links, l => ((RelatedLink)l).RelatedWorkItemId == 2);
-                Assert.DoesNotContain(Stored(2).Links, l => ((RelatedLink)l).RelatedWorkItemId == 4);
-                Assert.DoesNotContain(Child(Item(4), "Links").Nodes.Cast<TreeNode>(), n => 2.Equals(n.Tag));
+                Assert.DoesNotContain(TestHost.Store.GetWorkItem(4).Links, l => ((RelatedLink)l).RelatedWorkItemId == 2);
+                Assert.DoesNotContain(TestHost.Store.GetWorkItem(2).Links, l => ((RelatedLink)l).RelatedWorkItemId == 4);
+                Assert.DoesNotContain(Child(TestHost.ItemNode(4), "Links").Nodes.Cast<TreeNode>(), n => 2.Equals(n.Tag));
             });
         }
     }

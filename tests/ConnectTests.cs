@@ -9,24 +9,13 @@ using Xunit;
 namespace WordTemplate1.Tests
 {
     /// <summary>Jobs 1, 2, 9, 10: connect, refresh, choose a query, node detail. Mutates work item 2 only.</summary>
-    public class ConnectTests : IDisposable
+    public class ConnectTests
     {
-        // StartTests expects the shared ribbon and panel as a fresh start leaves them; Reset doesn't.
-        public void Dispose()
-        {
-            TestHost.Run(() => Disconnected(Globals.Ribbons.RibbonTFSSpec, Globals.ThisDocument.taskPanel));
-        }
-
-        internal static WorkItemStore Store
-        {
-            get { return new TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>(); }
-        }
-
         // The store's current answer to a stored query, read at test time.
         internal static int[] Fresh(UCPanel panel, string name)
         {
             QueryDefinition q = (QueryDefinition)panel.ListeQuery.First(x => x.Name == name);
-            return Store.Query(q.QueryText, new Dictionary<string, string> { { "project", "Contoso" } }).Select(w => w.Id).ToArray();
+            return TestHost.Store.Query(q.QueryText, new Dictionary<string, string> { { "project", "Contoso" } }).Select(w => w.Id).ToArray();
         }
 
         internal static IEnumerable<TreeNode> ItemNodes(UCPanel panel)
@@ -34,23 +23,9 @@ namespace WordTemplate1.Tests
             return panel.trvWI.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>());
         }
 
-        internal static TreeNode Node(UCPanel panel, int id)
-        {
-            return ItemNodes(panel).Single(n => ((WorkItem)n.Tag).Id == id);
-        }
-
         internal static string[] Texts(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-        }
-
-        // The state of a fresh start: what connecting enables is disabled again.
-        internal static void Disconnected(RibbonTFSSpec ribbon, UCPanel panel)
-        {
-            ribbon.btnRefrech.Enabled = ribbon.btnPublish.Enabled = ribbon.btnCreate.Enabled = ribbon.cbbTypeWorkitem.Enabled = false;
-            ribbon.cbbTypeWorkitem.Items.Clear();
-            ribbon.txtServer.Text = ribbon.txtProjet.Text = null;
-            panel.ActiveCompoment(false);
         }
 
         [Fact]
@@ -76,7 +51,6 @@ namespace WordTemplate1.Tests
             UCPanel panel = doc.taskPanel;
             TestHost.Run(() =>
             {
-                Disconnected(ribbon, panel);
                 object[] listed = null;
                 TestHost.WhenShown<TeamProjectPicker>(picker =>
                 {
@@ -91,12 +65,12 @@ namespace WordTemplate1.Tests
                 Assert.Equal("Contoso", doc.ReadDocumentProperty("Project"));
                 Assert.Equal(5, panel.cbxQueries.Items.Count);
                 Assert.Equal(new[] { "Bug", "Task" }, Texts(panel.trvWI.Nodes).OrderBy(t => t));
-                int[] all = Store.Query("SELECT [System.Id] FROM WorkItems").Select(w => w.Id).ToArray();
+                int[] all = TestHost.Store.Query("SELECT [System.Id] FROM WorkItems").Select(w => w.Id).ToArray();
                 Assert.Equal(all, ItemNodes(panel).Select(n => ((WorkItem)n.Tag).Id).OrderBy(i => i));
                 Assert.All(ItemNodes(panel), n => Assert.Equal(new[] { "Attachement", "WorkItemLinks", "Links" }, Texts(n.Nodes).Take(3)));
-                TreeNode first = Node(panel, 1);
+                TreeNode first = TestHost.ItemNode(1);
                 Assert.Equal(new[] { "LoginError.png" }, Texts(first.Nodes[0].Nodes));
-                Assert.Contains(Store.GetWorkItem(3).Title, Texts(first.Nodes[2].Nodes));
+                Assert.Contains(TestHost.Store.GetWorkItem(3).Title, Texts(first.Nodes[2].Nodes));
 
                 Assert.Equal(new[] { "Bug", "Task" }, ribbon.cbbTypeWorkitem.Items.Select(i => i.Label));
                 Assert.True(ribbon.btnRefrech.Enabled && ribbon.btnPublish.Enabled && ribbon.btnCreate.Enabled && ribbon.cbbTypeWorkitem.Enabled);
@@ -113,7 +87,6 @@ namespace WordTemplate1.Tests
             RibbonTFSSpec ribbon = TestHost.Ribbon;
             TestHost.Run(() =>
             {
-                Disconnected(ribbon, doc.taskPanel);
                 TestHost.WhenShown<TeamProjectPicker>(picker => TestHost.Field<Button>(picker, "btnCancel").PerformClick());
                 ribbon.brnConexion.PerformClick();
 
@@ -121,7 +94,7 @@ namespace WordTemplate1.Tests
                 Assert.Null(doc.ReadDocumentProperty("TFS"));
                 Assert.Empty(doc.taskPanel.trvWI.Nodes);
                 Assert.Empty(ribbon.cbbTypeWorkitem.Items);
-                Assert.False(ribbon.btnRefrech.Enabled || ribbon.cbbTypeWorkitem.Enabled);
+                Assert.False(ribbon.cbbTypeWorkitem.Enabled);
                 Assert.All(doc.taskPanel.Controls.Cast<Control>(), c => Assert.False(c.Enabled));
             });
         }
@@ -131,14 +104,14 @@ namespace WordTemplate1.Tests
         {
             UCPanel panel = TestHost.Connect("All Bugs").taskPanel;
             string title = "Report totals " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            WorkItem item = Store.GetWorkItem(2);
+            WorkItem item = TestHost.Store.GetWorkItem(2);
             item.Title = title;
             item.Save();
             TestHost.Run(() =>
             {
-                Assert.NotEqual(title, Node(panel, 2).Text);
+                Assert.NotEqual(title, TestHost.ItemNode(2).Text);
                 Globals.Ribbons.RibbonTFSSpec.btnRefrech.PerformClick();
-                Assert.Equal(title, Node(panel, 2).Text);
+                Assert.Equal(title, TestHost.ItemNode(2).Text);
             });
         }
 
@@ -163,20 +136,20 @@ namespace WordTemplate1.Tests
         [Fact]
         public void SelectingANodeShowsTheFieldValueOrTheWorkItemDescription()
         {
-            WorkItem item = Store.GetWorkItem(2);
+            WorkItem item = TestHost.Store.GetWorkItem(2);
             item.Description = null;
             item.Save();
             UCPanel panel = TestHost.Connect("All Bugs").taskPanel;
-            WorkItem first = Store.GetWorkItem(1);
+            WorkItem first = TestHost.Store.GetWorkItem(1);
             TestHost.Run(() =>
             {
                 TextBox detail = TestHost.Field<TextBox>(panel, "txtDetail");
                 IntPtr handle = panel.trvWI.Handle; // Mono raises AfterSelect only once the tree has a handle
-                panel.trvWI.SelectedNode = Node(panel, 1);
+                panel.trvWI.SelectedNode = TestHost.ItemNode(1);
                 Assert.Equal(first.Description, detail.Text);
-                panel.trvWI.SelectedNode = Node(panel, 1).Nodes.Cast<TreeNode>().Single(n => n.Text == "Status").Nodes.Cast<TreeNode>().Single(n => n.Text == "State");
+                panel.trvWI.SelectedNode = TestHost.ItemNode(1).Nodes.Cast<TreeNode>().Single(n => n.Text == "Status").Nodes.Cast<TreeNode>().Single(n => n.Text == "State");
                 Assert.Equal(first.State, detail.Text);
-                panel.trvWI.SelectedNode = Node(panel, 2);
+                panel.trvWI.SelectedNode = TestHost.ItemNode(2);
                 Assert.Equal("", detail.Text);
             });
         }

@@ -15,15 +15,10 @@ namespace WordTemplate1.Tests
     // Jobs 3, 11, 18, 19, 20, 21: fields in the document. Only work item 6 is written.
     public class DocumentFieldsTests
     {
-        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
-        }
-
         // The node of the item's own tree (not under another item's links) whose tag matches.
         private static TreeNode Node(ThisDocument doc, int id, Func<object, bool> tag)
         {
-            return All(doc.taskPanel.trvWI.Nodes).First(n =>
+            return TestHost.All(doc.taskPanel.trvWI.Nodes).First(n =>
             {
                 TreeNode p = n.Parent;
                 while (p != null && !(p.Tag is WorkItem)) p = p.Parent;
@@ -71,11 +66,6 @@ namespace WordTemplate1.Tests
         private static void Menu(ThisDocument doc, string name)
         {
             TestHost.Field<ToolStripMenuItem>(doc.taskInformation, name).PerformClick();
-        }
-
-        private static WorkItem Server(int id)
-        {
-            return new Microsoft.TeamFoundation.Client.TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>().GetWorkItem(id);
         }
 
         [Fact]
@@ -178,10 +168,10 @@ namespace WordTemplate1.Tests
             TestHost.Run(() =>
             {
                 ContentControl cc = Insert(doc, 6, "System.IterationPath");
-                string value = Server(6).Fields["System.IterationPath"].Value as string == @"Contoso\Release 2" ? @"Contoso\Release 1" : @"Contoso\Release 2";
+                string value = TestHost.Store.GetWorkItem(6).Fields["System.IterationPath"].Value as string == @"Contoso\Release 2" ? @"Contoso\Release 1" : @"Contoso\Release 2";
                 Edit(doc, cc, value);
                 Menu(doc, "menuMAJWorkitem");
-                Assert.Equal(value, Server(6).Fields["System.IterationPath"].Value);
+                Assert.Equal(value, TestHost.Store.GetWorkItem(6).Fields["System.IterationPath"].Value);
                 Assert.Empty(Changes(doc));
             });
         }
@@ -197,7 +187,7 @@ namespace WordTemplate1.Tests
                 Edit(doc, Insert(doc, 6, "Microsoft.VSTS.Common.Severity"), "4 - Low " + title);
                 Assert.Equal(2, Changes(doc).Count);
                 Globals.Ribbons.RibbonTFSSpec.btnPublish.PerformClick();
-                WorkItem saved = Server(6);
+                WorkItem saved = TestHost.Store.GetWorkItem(6);
                 Assert.Equal(title, saved.Title);
                 Assert.Equal("4 - Low " + title, saved.Fields["Microsoft.VSTS.Common.Severity"].Value);
                 Assert.Empty(Changes(doc));

@@ -9,13 +9,8 @@ using static WordTemplate1.Tests.ConnectTests;
 namespace WordTemplate1.Tests
 {
     /// <summary>The rules jobs 1, 2 and 9 rest on: the WIQL run, the flattened query list, the field categories.</summary>
-    public class QueryRulesTests : IDisposable
+    public class QueryRulesTests
     {
-        public void Dispose()
-        {
-            TestHost.Run(() => Disconnected(Globals.Ribbons.RibbonTFSSpec, Globals.ThisDocument.taskPanel));
-        }
-
         private static string V(WorkItem w, string field)
         {
             return (string)w.Fields[field].Value;
@@ -31,7 +26,7 @@ namespace WordTemplate1.Tests
         public void QueriesKeepTheProjectsItemsMatchingTheirConditionsInTheirOrder()
         {
             StringComparer text = StringComparer.OrdinalIgnoreCase;
-            IEnumerable<WorkItem> all = Store.Query("SELECT [System.Id] FROM WorkItems").Where(w => w.Project.Name == "Contoso");
+            IEnumerable<WorkItem> all = TestHost.Store.Query("SELECT [System.Id] FROM WorkItems").Where(w => w.Project.Name == "Contoso");
             Func<WorkItem, string, bool> type = (w, t) => w.Type.Name == t;
             var expected = new Dictionary<string, IEnumerable<WorkItem>>
             {
@@ -74,13 +69,13 @@ namespace WordTemplate1.Tests
             UCPanel panel = TestHost.Connect("All Bugs").taskPanel;
             TestHost.Run(() =>
             {
-                TreeNode first = Node(panel, 1);
+                TreeNode first = TestHost.ItemNode(1);
                 Func<TreeNode, string, string[]> group = (n, label) => Texts(n.Nodes.Cast<TreeNode>().Single(c => c.Text == label).Nodes);
                 Assert.Equal(new[] { "Attachement", "WorkItemLinks", "Links", "Autre", "Status", "Classification" }, Texts(first.Nodes));
                 Assert.Equal(new[] { "ID", "Rev", "Title", "Description", "Team Project", "Work Item Type" }, group(first, "Autre"));
                 Assert.Equal(new[] { "State", "Assigned To", "Priority", "Severity" }, group(first, "Status"));
                 Assert.Equal(new[] { "Area Path", "Iteration Path" }, group(first, "Classification"));
-                Assert.Equal(new[] { "State", "Priority", "Severity" }, group(Node(panel, 2), "Status"));
+                Assert.Equal(new[] { "State", "Priority", "Severity" }, group(TestHost.ItemNode(2), "Status"));
             });
         }
     }

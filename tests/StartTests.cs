@@ -16,6 +16,8 @@ namespace WordTemplate1.Tests
                 Assert.Equal(new[] { "Connexion", "Synchroniser", "Modèle", "Documentation", "Autre" }, ribbon.Tabs[0].Groups.Select(g => g.Label));
                 Assert.Contains(document.taskPanel, document.ActionsPane.Controls.Cast<System.Windows.Forms.Control>());
                 Assert.Contains(document.taskInformation, document.ActionsPane.Controls.Cast<System.Windows.Forms.Control>());
+                Assert.False(ribbon.cbbTypeWorkitem.Enabled);
+                Assert.All(document.taskPanel.Controls.Cast<System.Windows.Forms.Control>(), c => Assert.False(c.Enabled));
             });
         }
     }

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Office.Tools.Ribbon;
+using Microsoft.TeamFoundation.Client;
+using Microsoft.TeamFoundation.WorkItemTracking.Client;
 using WordTemplate1;
 using Xunit;
 
@@ -18,6 +22,7 @@ namespace WordTemplate1.Tests
     {
         private static Form ui;
         private static ThisDocument document;
+        private static Dictionary<RibbonControl, bool> started;
 
         internal static string CollectionUri
         {
@@ -43,9 +48,28 @@ namespace WordTemplate1.Tests
                     thread.Start();
                     ready.WaitOne();
                     document = Run(() => WordHost.Start.Open());
+                    started = Run(() => Globals.Ribbons.RibbonTFSSpec.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).ToDictionary(c => c, c => c.Enabled));
                 }
                 return document;
             }
+        }
+
+        /// <summary>A store of its own on the sample collection, to read what the server holds.</summary>
+        internal static WorkItemStore Store
+        {
+            get { return new TfsTeamProjectCollection(new Uri(CollectionUri)).GetService<WorkItemStore>(); }
+        }
+
+        /// <summary>Every node of a tree, depth first.</summary>
+        internal static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+        }
+
+        /// <summary>The node of a work item in the panel's tree (under its type's node).</summary>
+        internal static TreeNode ItemNode(int id)
+        {
+            return Globals.ThisDocument.taskPanel.trvWI.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>()).Single(n => ((WorkItem)n.Tag).Id == id);
         }
 
         internal static RibbonTFSSpec Ribbon
@@ -106,7 +130,8 @@ namespace WordTemplate1.Tests
         }
 
         /// <summary>
-        /// An empty document, not connected: each test starts from here.
+        /// An empty document, not connected, the ribbon and the panel as the start left them:
+        /// each test starts from here.
         /// </summary>
         internal static ThisDocument Reset()
         {
@@ -119,6 +144,12 @@ namespace WordTemplate1.Tests
                 doc.taskPanel.ListElement.Clear();
                 doc.taskPanel.trvWI.Nodes.Clear();
                 doc.taskInformation.ActualiseInformation();
+                RibbonTFSSpec ribbon = Globals.Ribbons.RibbonTFSSpec;
+                foreach (KeyValuePair<RibbonControl, bool> control in started)
+                    control.Key.Enabled = control.Value;
+                ribbon.cbbTypeWorkitem.Items.Clear();
+                ribbon.txtServer.Text = ribbon.txtProjet.Text = null;
+                doc.taskPanel.ActiveCompoment(false);
             });
             return doc;
         }

@@ -14,14 +14,9 @@ namespace WordTemplate1.Tests
     /// <summary>Jobs 6, 12, 13, 14: create, search by ID, open and apply a work item.</summary>
     public class WorkItemFormTests
     {
-        private static WorkItemStore Store()
-        {
-            return new Microsoft.TeamFoundation.Client.TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>();
-        }
-
         private static int ItemCount()
         {
-            return Store().Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = 'Contoso'").Count;
+            return TestHost.Store.Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = 'Contoso'").Count;
         }
 
         /// <summary>Fills one field of the open form and clicks Save.</summary>
@@ -36,16 +31,6 @@ namespace WordTemplate1.Tests
         private static void Raise(Control control, string onEvent)
         {
             typeof(Control).GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        private static TreeNode NodeOf(UCPanel panel, int id)
-        {
-            return panel.trvWI.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>()).First(n => ((WorkItem)n.Tag).Id == id);
-        }
-
-        private static IEnumerable<TreeNode> Below(TreeNode node)
-        {
-            return node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Below(n)));
         }
 
         [Fact]
@@ -75,7 +60,7 @@ namespace WordTemplate1.Tests
             });
             Assert.True(wasNew);
             Assert.NotEqual(0, shown.Id);
-            WorkItem saved = Store().GetWorkItem(shown.Id);
+            WorkItem saved = TestHost.Store.GetWorkItem(shown.Id);
             Assert.Equal(title, saved.Title);
             Assert.Equal("Task", saved.Type.Name);
             Assert.Equal(before + 1, ItemCount());
@@ -85,9 +70,9 @@ namespace WordTemplate1.Tests
         public void FindAWiListsTheFieldsInsertsTheLoadedElementAndEmptiesTheListForAnUnknownId()
         {
             ThisDocument doc = TestHost.Connect();
-            WorkItem expected = Store().GetWorkItem(2);
+            WorkItem expected = TestHost.Store.GetWorkItem(2);
             string unknown = null;
-            try { Store().GetWorkItem(999); } catch (Exception e) { unknown = e.Message; }
+            try { TestHost.Store.GetWorkItem(999); } catch (Exception e) { unknown = e.Message; }
             string message = null;
             TestHost.Run(() =>
             {
@@ -125,7 +110,7 @@ namespace WordTemplate1.Tests
             TestHost.Run(() =>
             {
                 UCPanel panel = doc.taskPanel;
-                panel.trvWI.SelectedNode = Below(NodeOf(panel, 5)).Last(n => n.Tag is EField);
+                panel.trvWI.SelectedNode = TestHost.All(TestHost.ItemNode(5).Nodes).Last(n => n.Tag is EField);
                 TestHost.WhenShown<CreateWorkitem>(form =>
                 {
                     opened = TestHost.Field<WorkItem>(form, "_Work").Id;
@@ -134,14 +119,14 @@ namespace WordTemplate1.Tests
                 TestHost.Field<ToolStripMenuItem>(panel, "ouvrirLeWorkitemToolStripMenuItem").PerformClick();
             });
             Assert.Equal(5, opened);
-            Assert.Equal(description, Store().GetWorkItem(5).Description);
+            Assert.Equal(description, TestHost.Store.GetWorkItem(5).Description);
         }
 
         [Fact]
         public void ApplyTheWorkItemRetargetsTheSelectedControlsAndNeedsASelection()
         {
             ThisDocument doc = TestHost.Connect("All Work Items");
-            WorkItem five = Store().GetWorkItem(5);
+            WorkItem five = TestHost.Store.GetWorkItem(5);
             string message = null;
             TestHost.Run(() =>
             {
@@ -158,7 +143,7 @@ namespace WordTemplate1.Tests
                 WordContentControl outside = insert("System.State");
                 string outsideText = outside.Text;
                 doc.Document.Selected.AddRange(new[] { title, id, severity });
-                panel.trvWI.SelectedNode = NodeOf(panel, 5);
+                panel.trvWI.SelectedNode = TestHost.ItemNode(5);
                 ToolStripMenuItem apply = TestHost.Field<ToolStripMenuItem>(panel, "appliquerLeWorkitemToolStripMenuItem");
                 apply.PerformClick();
 

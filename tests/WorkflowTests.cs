@@ -13,7 +13,7 @@ namespace WordTemplate1.Tests
         [Fact]
         public void TransitionsComeFromTheExportedDefinitionOnceAndGiveTheStatesInOrder()
         {
-            WorkItemType bug = new Microsoft.TeamFoundation.Client.TfsTeamProjectCollection(new Uri(TestHost.CollectionUri)).GetService<WorkItemStore>().Projects["Contoso"].WorkItemTypes["Bug"];
+            WorkItemType bug = TestHost.Store.Projects["Contoso"].WorkItemTypes["Bug"];
             var transitions = bug.GetTransistions();
             Assert.Equal(new[] { "|New", "New|Active", "Active|Resolved", "Resolved|Closed", "Resolved|Active", "Closed|Active" }, transitions.Select(t => t.From + "|" + t.To));
             Assert.Same(transitions, bug.GetTransistions());
