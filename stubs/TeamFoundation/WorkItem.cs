@@ -3,10 +3,10 @@
 // (CollectionData.cs) taken when it was queried; edits stay on the object until Save writes the changed
 // fields, attachments and related links into the store and raises System.Rev.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using TeamFoundationStandIn;
 
 namespace Microsoft.TeamFoundation.WorkItemTracking.Client
@@ -275,23 +275,10 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class FieldCollection : IEnumerable<Field>
+    public class FieldCollection : StandInCollection<Field>
     {
-        private readonly List<Field> list = new List<Field>();
-
-        internal FieldCollection(WorkItem workItem, List<FieldDef> defs)
+        internal FieldCollection(WorkItem workItem, List<FieldDef> defs) : base(defs.Select(def => new Field(workItem, def)).ToList())
         {
-            foreach (FieldDef def in defs) list.Add(new Field(workItem, def));
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public Field this[int index]
-        {
-            get { return list[index]; }
         }
 
         // By reference name ("System.Title") or display name ("Title").
@@ -317,16 +304,6 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
             foreach (Field f in list)
                 if (string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)) return f;
             return null;
-        }
-
-        public IEnumerator<Field> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -438,25 +415,13 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class AttachmentCollection : IEnumerable<Attachment>
+    public class AttachmentCollection : StandInCollection<Attachment>
     {
         private readonly WorkItem owner;
-        private readonly List<Attachment> list;
 
-        internal AttachmentCollection(WorkItem owner, List<Attachment> list)
+        internal AttachmentCollection(WorkItem owner, List<Attachment> list) : base(list)
         {
             this.owner = owner;
-            this.list = list;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public Attachment this[int index]
-        {
-            get { return list[index]; }
         }
 
         public int Add(Attachment attachment)
@@ -476,16 +441,6 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         internal bool Contains(Attachment attachment)
         {
             return list.Contains(attachment);
-        }
-
-        public IEnumerator<Attachment> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -526,25 +481,13 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class LinkCollection : IEnumerable<Link>
+    public class LinkCollection : StandInCollection<Link>
     {
         private readonly WorkItem owner;
-        private readonly List<Link> list;
 
-        internal LinkCollection(WorkItem owner, List<Link> list)
+        internal LinkCollection(WorkItem owner, List<Link> list) : base(list)
         {
             this.owner = owner;
-            this.list = list;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public Link this[int index]
-        {
-            get { return list[index]; }
         }
 
         // Only related links can be added here.
@@ -563,16 +506,6 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         public void Remove(Link link)
         {
             if (list.Remove(link)) owner.Touch();
-        }
-
-        public IEnumerator<Link> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -603,28 +536,10 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class WorkItemLinkCollection : IEnumerable<WorkItemLink>
+    public class WorkItemLinkCollection : StandInCollection<WorkItemLink>
     {
-        private readonly List<WorkItemLink> list;
-
-        internal WorkItemLinkCollection(List<WorkItemLink> list)
+        internal WorkItemLinkCollection(List<WorkItemLink> list) : base(list)
         {
-            this.list = list;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public IEnumerator<WorkItemLink> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

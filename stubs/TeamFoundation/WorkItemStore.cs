@@ -58,11 +58,12 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class ProjectCollection : IEnumerable<Project>
+    /// <summary>What the collections of this stand-in share: a list read by index and enumerated.</summary>
+    public abstract class StandInCollection<T> : IEnumerable<T>
     {
-        private readonly List<Project> list;
+        internal readonly List<T> list;
 
-        internal ProjectCollection(List<Project> list)
+        internal StandInCollection(List<T> list)
         {
             this.list = list;
         }
@@ -70,6 +71,28 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         public int Count
         {
             get { return list.Count; }
+        }
+
+        public T this[int index]
+        {
+            get { return list[index]; }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return list.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class ProjectCollection : StandInCollection<Project>
+    {
+        internal ProjectCollection(List<Project> list) : base(list)
+        {
         }
 
         public Project this[string projectName]
@@ -80,16 +103,6 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
                     if (string.Equals(p.Name, projectName, StringComparison.OrdinalIgnoreCase)) return p;
                 throw new KeyNotFoundException("The team project " + projectName + " does not exist.");
             }
-        }
-
-        public IEnumerator<Project> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -141,18 +154,10 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class WorkItemTypeCollection : IEnumerable<WorkItemType>
+    public class WorkItemTypeCollection : StandInCollection<WorkItemType>
     {
-        private readonly List<WorkItemType> list;
-
-        internal WorkItemTypeCollection(List<WorkItemType> list)
+        internal WorkItemTypeCollection(List<WorkItemType> list) : base(list)
         {
-            this.list = list;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
         }
 
         public WorkItemType this[string typeName]
@@ -163,16 +168,6 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
                     if (string.Equals(t.Name, typeName, StringComparison.OrdinalIgnoreCase)) return t;
                 throw new KeyNotFoundException("The work item type " + typeName + " does not exist.");
             }
-        }
-
-        public IEnumerator<WorkItemType> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -305,33 +300,10 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
         }
     }
 
-    public class WorkItemCollection : IEnumerable<WorkItem>
+    public class WorkItemCollection : StandInCollection<WorkItem>
     {
-        private readonly List<WorkItem> list;
-
-        internal WorkItemCollection(List<WorkItem> list)
+        internal WorkItemCollection(List<WorkItem> list) : base(list)
         {
-            this.list = list;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public WorkItem this[int index]
-        {
-            get { return list[index]; }
-        }
-
-        public IEnumerator<WorkItem> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }
