@@ -87,16 +87,15 @@ namespace WordTemplate1.Tests
 
                     check("");
                     Assert.All(tv.Nodes.Cast<TreeNode>().Concat(root.Nodes.Cast<TreeNode>()).Where(n => n.Nodes.Count > 0), n => Assert.True(n.IsExpanded, n.Text));
-                    tv.SelectedNode = root;
-                    enabled("00000");
-
-                    // Add: created on the server under the selected node when the edit ends.
+                    // Add: created on the server under the selected node, or the root when none is, when the edit ends.
+                    tv.SelectedNode = null;
                     click("Add");
                     endEdit("T8 A");
                     check(",T8 A");
                     Assert.Equal("T8 A", tv.SelectedNode.Text);
                     enabled("11001");
                     tv.SelectedNode = root;
+                    enabled("00000");
                     click("Add");
                     endEdit(null);
                     check(",T8 A," + t + " N");

@@ -106,6 +106,11 @@ namespace WordTemplate1.Tests
                 if (!TestHost.Store.GetWorkItem(4).Links.Any(l => ((RelatedLink)l).RelatedWorkItemId == 2))
                     AddLinkFrom4To2();
                 TreeNode link = Child(TestHost.ItemNode(4), "Links").Nodes.Cast<TreeNode>().Single(n => 2.Equals(n.Tag));
+                // With one of the linked item's fields selected, no link is named: none is removed.
+                doc.taskPanel.trvWI.SelectedNode = TestHost.All(link.Nodes).First(n => n.Tag is Objets.EField);
+                Menu("supprimerLeLienToolStripMenuItem");
+                Assert.Contains(TestHost.Store.GetWorkItem(4).Links, l => ((RelatedLink)l).RelatedWorkItemId == 2);
+
                 doc.taskPanel.trvWI.SelectedNode = link;
                 Menu("supprimerLeLienToolStripMenuItem");
 

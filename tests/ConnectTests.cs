@@ -81,7 +81,7 @@ namespace WordTemplate1.Tests
         }
 
         [Fact]
-        public void CancellingThePickerConnectsNothing()
+        public void CancellingThePickerOrChoosingNoProjectConnectsNothing()
         {
             ThisDocument doc = TestHost.Reset();
             RibbonTFSSpec ribbon = TestHost.Ribbon;
@@ -96,6 +96,15 @@ namespace WordTemplate1.Tests
                 Assert.Empty(ribbon.cbbTypeWorkitem.Items);
                 Assert.False(ribbon.cbbTypeWorkitem.Enabled);
                 Assert.All(doc.taskPanel.Controls.Cast<Control>(), c => Assert.False(c.Enabled));
+
+                // OK with no project saves no server, so the next Connexion shows the picker again.
+                TestHost.WhenShown<TeamProjectPicker>(picker =>
+                {
+                    TestHost.Field<ListBox>(picker, "lstProjects").SelectedIndex = -1;
+                    TestHost.Field<Button>(picker, "btnOk").PerformClick();
+                });
+                ribbon.brnConexion.PerformClick();
+                Assert.Null(doc.ReadDocumentProperty("TFS"));
             });
         }
 

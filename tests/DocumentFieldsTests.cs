@@ -173,6 +173,17 @@ namespace WordTemplate1.Tests
                 Menu(doc, "menuMAJWorkitem");
                 Assert.Equal(value, TestHost.Store.GetWorkItem(6).Fields["System.IterationPath"].Value);
                 Assert.Empty(Changes(doc));
+
+                // A save the server refuses (an empty title) keeps the change listed.
+                ContentControl title = Insert(doc, 6, "System.Title");
+                Edit(doc, title, "");
+                EField field = Changes(doc).Single();
+                string message = null;
+                TestHost.WhenMessage(text => message = text);
+                Menu(doc, "menuMAJWorkitem");
+                Assert.Contains("Title", message);
+                Assert.Equal(new[] { field }, Changes(doc));
+                Assert.NotEqual("", TestHost.Store.GetWorkItem(6).Title);
             });
         }
 
@@ -197,12 +208,21 @@ namespace WordTemplate1.Tests
         [Fact]
         public void RefreshMarksTheEditedFieldsAgainFromTheDocument()
         {
+            // An item whose id holds item 1's digits: its control stays its own.
+            WorkItem tenth = null;
+            while (tenth == null || tenth.Id < 10)
+            {
+                tenth = new WorkItem(TestHost.Store.GetWorkItem(1).Type) { Title = "Copy " + Guid.NewGuid() };
+                tenth.Save();
+            }
             ThisDocument doc = TestHost.Connect();
             TestHost.Run(() =>
             {
+                ContentControl copy = Insert(doc, tenth.Id, "System.Title");
                 ContentControl cc = Insert(doc, 6, "System.Description");
                 cc.Text = "Changed without leaving the control";
                 Globals.Ribbons.RibbonTFSSpec.btnRefrech.PerformClick();
+                Assert.All(doc.taskPanel.ListElement.OfType<EField>().Where(f => f.ContentcontrolsId.Contains(copy.ID)), f => Assert.Equal(tenth.Id, f.Workitem.Id));
                 EField field = Changes(doc).Single();
                 Assert.Same(field, ElementOf(cc));
                 Assert.Equal("Changed without leaving the control", field.ValueDocument);

@@ -66,7 +66,7 @@ namespace WordTemplate1.Tests
         [Fact]
         public void FieldsWithAValueAreGroupedByTheFormsGroupLabelsTheRestUnderAutre()
         {
-            UCPanel panel = TestHost.Connect("All Bugs").taskPanel;
+            UCPanel panel = TestHost.Connect("All Work Items").taskPanel;
             TestHost.Run(() =>
             {
                 TreeNode first = TestHost.ItemNode(1);
@@ -76,6 +76,7 @@ namespace WordTemplate1.Tests
                 Assert.Equal(new[] { "State", "Assigned To", "Priority", "Severity" }, group(first, "Status"));
                 Assert.Equal(new[] { "Area Path", "Iteration Path" }, group(first, "Classification"));
                 Assert.Equal(new[] { "State", "Priority", "Severity" }, group(TestHost.ItemNode(2), "Status"));
+                Assert.Equal(new[] { "Iteration Path", "Remaining Work" }, group(TestHost.ItemNode(3), "Échéancier"));
             });
         }
     }

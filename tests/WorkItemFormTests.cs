@@ -92,6 +92,11 @@ namespace WordTemplate1.Tests
                 Element element = panel.ListElement.Single(e => e.Id.ToString() == cc.Tag);
                 Assert.Equal(2, element.Workitem.Id);
 
+                // No number, no item.
+                TestHost.Field<MaskedTextBox>(panel, "txtID").Text = "";
+                Raise(TestHost.Field<Button>(panel, "btnSearch"), "OnClick");
+                Assert.Empty(list.Items);
+
                 TestHost.Field<MaskedTextBox>(panel, "txtID").Text = "999";
                 TestHost.WhenMessage(text => message = text);
                 Raise(TestHost.Field<Button>(panel, "btnSearch"), "OnClick");

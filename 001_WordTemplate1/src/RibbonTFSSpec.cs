@@ -114,8 +114,10 @@ namespace WordTemplate1
  
         private void btnAddModele_Click(object sender, RibbonControlEventArgs e)
         {
-            frmModele frmmodele = new frmModele();
-            frmmodele.ShowDialog();
+            using (frmModele frmmodele = new frmModele())
+            {
+                frmmodele.ShowDialog();
+            }
         }
 
         private void btnPublish_Click(object sender, RibbonControlEventArgs e)
@@ -162,8 +164,10 @@ namespace WordTemplate1
 
         private void button1_Click(object sender, RibbonControlEventArgs e)
         {
-            Form1 f = new Form1();
-            f.ShowDialog();
+            using (Form1 f = new Form1())
+            {
+                f.ShowDialog();
+            }
         }
 
 

@@ -50,6 +50,7 @@ namespace WordTemplate1
                 if (Globals.ThisDocument.ReadDocumentProperty("TFS") == null)
                 {
                     // The picker is static because Connexion reads the selection from it later.
+                    if (dp != null) dp.Dispose();
                     dp = new TeamProjectPicker();                                                                   //Connexion au serveur                                         
                     DialogResult result = dp.ShowDialog();   
 
@@ -69,12 +70,12 @@ namespace WordTemplate1
 
                             if (tfsTP != null)
                             {
-                                //Ajout d'un paramètre au document
-                                Globals.ThisDocument.AddProperties("TFS", dp.SelectedTeamProjectCollection.Uri.ToString(), true);
-
                                 //Si au moins un projet sélectionné
                                 if (dp.SelectedProjects.Count() > 0)
                                 {
+                                    //Ajout d'un paramètre au document
+                                    Globals.ThisDocument.AddProperties("TFS", dp.SelectedTeamProjectCollection.Uri.ToString(), true);
+
                                     // Only the first selected project is used.
                                     project = dp.SelectedProjects[0];
                                   
@@ -109,8 +110,7 @@ namespace WordTemplate1
                     try
                     {
                         // The saved project name must match a project on the server; if it does
-                        // not, First throws, the message is shown and the previous project value
-                        // stays in place.
+                        // not, First throws, the message is shown and nothing is connected.
                         tfsTP = new TfsTeamProjectCollection(new Uri(Globals.ThisDocument.ReadDocumentProperty("TFS")));
                         ICommonStructureService css = (ICommonStructureService)tfsTP.GetService(typeof(ICommonStructureService));
                         ProjectInfo[] pInfo = css.ListAllProjects();
@@ -119,13 +119,13 @@ namespace WordTemplate1
                         var searchProject = from search in pInfo
                                             where search.Name == Globals.ThisDocument.ReadDocumentProperty("Project")
                                             select search;
-                        // A failure here leaves tfsTP set and project unchanged, so the calls
-                        // below may run with no project and do nothing.
                         project = searchProject.First();
                     }
                     catch(Exception e)
                     {
                         MessageBox.Show(e.Message);
+                        project = null;
+                        return;
                     }
                    
 

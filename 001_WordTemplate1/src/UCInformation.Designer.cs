@@ -151,7 +151,6 @@ namespace WordTemplate1
                             {
                                 efield.Workitem.Close();
                             }
-                            efield.IsModify = false;
                             ActualiseInformation();
                         }
                     }

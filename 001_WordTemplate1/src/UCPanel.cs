@@ -95,7 +95,7 @@ namespace WordTemplate1
                 {
                     var searchCC = fields.Where(
                             search => 
-                        cc.Title != null && cc.Title.Contains(search.ReferenceName) && cc.Title.Contains(search.Workitem.Id.ToString()));
+                        cc.Title == string.Format("{0}|{1}|{2}", Globals.ThisDocument.IdentifiantContent, search.Workitem.Id, search.ReferenceName));
                     
                     foreach (EField e in searchCC) {
                         e.AddContentControl(cc);
@@ -201,7 +201,7 @@ namespace WordTemplate1
                     WorkItemLink link = (WorkItemLink)o;
                    
                         TFS t2 = new TFS();
-                        WorkItem WorkItme = t2.GetWorkitemByID(link.SourceId);
+                        WorkItem WorkItme = t2.GetWorkitemByID(link.TargetId);
                    
                 }
             }
@@ -409,8 +409,9 @@ namespace WordTemplate1
             TFS t = new TFS();
             
             listView1.Items.Clear();
-            // int.Parse throws if the text is not a number.
-            wi = t.GetWorkitemByID(int.Parse(txtID.Text));
+            // A text that is not a number finds no work item.
+            int id;
+            wi = int.TryParse(txtID.Text, out id) ? t.GetWorkitemByID(id) : null;
             if (wi != null)
             {
                 foreach (Field f in wi.Fields)
@@ -610,18 +611,22 @@ namespace WordTemplate1
         private void ajoutDunePièceJointeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             WorkItem work = GetSelectedWI();
-            AddElementInWork add = new AddElementInWork(); 
-            add.Work = work;
-            add.ShowDialog();
+            using (AddElementInWork add = new AddElementInWork())
+            {
+                add.Work = work;
+                add.ShowDialog();
+            }
 
         }
 
         private void ajouterUnLienToolStripMenuItem_Click(object sender, EventArgs e)
         {
             WorkItem work = GetSelectedWI();
-            AddLink add = new AddLink();
-            add.Work = work;
-            add.ShowDialog();
+            using (AddLink add = new AddLink())
+            {
+                add.Work = work;
+                add.ShowDialog();
+            }
 
         }
 
@@ -637,9 +642,10 @@ namespace WordTemplate1
                         Link link = null;
                         foreach (Link l in work.Links)
                         {
-                            // The selected node's Tag is read as an int and compared with each
-                            // related work item id. If several links match, the last one wins.
-                            if (((RelatedLink)l).RelatedWorkItemId == (int)trvWI.SelectedNode.Tag)
+                            // The selected node's Tag is compared with each related link's work item
+                            // id; other links and tags match nothing. If several links match, the
+                            // last one wins.
+                            if (l is RelatedLink && Equals(((RelatedLink)l).RelatedWorkItemId, trvWI.SelectedNode.Tag))
                                 link = l;
                         }
 

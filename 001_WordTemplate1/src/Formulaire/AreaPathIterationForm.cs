@@ -136,7 +136,7 @@ namespace WordTemplate1.Formulaire
         private void btnAddIteration_Click(object sender, EventArgs e)
         {
             // ajoute un node qui va être en mode edition
-            editingNode = tvIteration.SelectedNode.Nodes.Add("Iteration N");
+            editingNode = (tvIteration.SelectedNode ?? tvIteration.Nodes[0]).Nodes.Add("Iteration N");
             // Selecting the new node refreshes the buttons through AfterSelect. BeginEdit works
             // because LabelEdit is enabled on the tree, and the node is saved only once
             // AfterLabelEdit runs.
@@ -271,7 +271,7 @@ namespace WordTemplate1.Formulaire
         private void btnAddArea_Click(object sender, EventArgs e)
         {
             // ajoute un node qui va être en mode edition
-            editingNode = tvArea.SelectedNode.Nodes.Add("Area N");
+            editingNode = (tvArea.SelectedNode ?? tvArea.Nodes[0]).Nodes.Add("Area N");
             // The new node has no Tag until its edit ends, which is how AfterLabelEdit knows to
             // create it instead of renaming it.
             tvArea.SelectedNode = editingNode;

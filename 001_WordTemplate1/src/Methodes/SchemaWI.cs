@@ -10,17 +10,15 @@ namespace WordTemplate1.Methodes
     {
         public static string GetCategorie(WorkItem w, Field f)
         {
-            // The form layout is encoded as ASCII, so non-ASCII characters in labels become "?"
-            // before parsing.
-            byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(w.DisplayForm);
+            byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(w.DisplayForm);
             System.IO.MemoryStream stream = new System.IO.MemoryStream(byteArray);
 
             var doc = XDocument.Load(System.Xml.XmlReader.Create(stream, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Ignore, XmlResolver = null }));
             try
             {
-                // Matches by substring, so a field whose reference name is contained in another's
-                // may match that other control first.
-                var lstNode = doc.DescendantNodes().ToList().Where(x => x.ToString().Contains(f.ReferenceName) && x.ToString().StartsWith("<Control"));
+                // Matches the quoted reference name, so a field whose reference name is contained
+                // in another's does not match that other control.
+                var lstNode = doc.DescendantNodes().ToList().Where(x => x.ToString().Contains("\"" + f.ReferenceName + "\"") && x.ToString().StartsWith("<Control"));
 
                 if (lstNode.Count() > 0)
                 {
