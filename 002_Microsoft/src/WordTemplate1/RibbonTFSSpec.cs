@@ -124,8 +124,10 @@ namespace WordTemplate1
 
         private void btnAddModele_Click(object sender, RibbonControlEventArgs e)
         {
-            frmModele frm = new frmModele();
-            frm.ShowDialog();
+            using (frmModele frm = new frmModele())
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void btnPublish_Click(object sender, RibbonControlEventArgs e)
@@ -152,7 +154,7 @@ namespace WordTemplate1
                                 {
                                     // Only changed, editable fields are written, with one
                                     // Open/Save round trip per content control.
-                                    if (f.First().Value.ToString() != c.Range.Text)
+                                    if (Convert.ToString(f.First().Value) != c.Range.Text)
                                     {
                                         if (f.First().IsEditable)
                                         {

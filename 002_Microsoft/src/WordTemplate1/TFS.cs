@@ -62,10 +62,10 @@ namespace WordTemplate1
                          
 
                          tfsTP = dp.SelectedTeamProjectCollection;
-                         Globals.ThisDocument.AddProperties("TFS",@dp.SelectedTeamProjectCollection.Uri.ToString(),true);
-                         // Only the first selected project is used and saved.
+                         // Only the first selected project is used and saved, with its collection.
                          if (dp.SelectedProjects.Count()>0)
                          {
+                             Globals.ThisDocument.AddProperties("TFS",@dp.SelectedTeamProjectCollection.Uri.ToString(),true);
                              project = dp.SelectedProjects[0];
                              Globals.ThisDocument.AddProperties("Project", project.Name, true);
                              Connexion();
@@ -198,9 +198,11 @@ namespace WordTemplate1
 
 
                WorkItem wi = new WorkItem(wt);
-               Formulaire.CreateWorkitem frm = new Formulaire.CreateWorkitem();
-               frm.WorkItem = wi;
-               frm.ShowDialog();
+               using (Formulaire.CreateWorkitem frm = new Formulaire.CreateWorkitem())
+               {
+                   frm.WorkItem = wi;
+                   frm.ShowDialog();
+               }
                Globals.ThisDocument.taskPanel.Actualise();
            }
 

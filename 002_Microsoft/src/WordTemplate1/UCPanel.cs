@@ -85,10 +85,16 @@ namespace WordTemplate1
             }
         }
         /// <summary>
-        /// Fires only after DoWork has finished every type, so the count shows the full list size.
+        /// Fires only after DoWork has finished every type, so the count shows the full list size;
+        /// an error of DoWork is shown instead.
         /// </summary>
         private void bgwWorkItem_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             txtCountWI.Text = "Nb Workitem : " + listWorkItem.Count.ToString();
         }
         /// <summary>
@@ -136,9 +142,9 @@ namespace WordTemplate1
                     foreach (WorkItemLink li in w.WorkItemLinks)
                     {
                         TFS tfs = new TFS();
-                        // Each link is looked up on the server by its SourceId, and that item's
+                        // Each link is looked up on the server by its TargetId, and that item's
                         // fields are listed under "Children".
-                        WorkItem wi = tfs.GetWorkitemByID((li).SourceId);
+                        WorkItem wi = tfs.GetWorkitemByID((li).TargetId);
                         DetailWI(wi, categorie);
                     }
                 }
@@ -289,7 +295,7 @@ namespace WordTemplate1
                     if (trvWI.SelectedNode.Tag is WorkItem)
                     {
                         WorkItem wi = (WorkItem)trvWI.SelectedNode.Tag;
-                        txtDetail.Text = wi.Description.ToString();
+                        txtDetail.Text = wi.Description;
                     }
                 }
             }
@@ -319,6 +325,15 @@ namespace WordTemplate1
                 if (filtreQueries.Count() > 0)
                     tfs.ActualiserWI(true, filtreQueries.First());
             }
+            // Entries flagged ChangeInTFS are removed from the information list once, before new
+            // ones are added. The list is iterated through a copy so that removal does not disturb
+            // the loop.
+            var theWI = Globals.ThisDocument.taskInformation.lstInformation.Items.Cast<WI>().ToList();
+            foreach (var wi in theWI)
+            {
+                if (wi.ChangeInTFS)
+                    Globals.ThisDocument.taskInformation.lstInformation.Items.Remove(wi);
+            }
             foreach (Microsoft.Office.Interop.Word.ContentControl item in Globals.ThisDocument.ContentControls)
             {
                 if (!string.IsNullOrEmpty(item.Title))
@@ -328,15 +343,6 @@ namespace WordTemplate1
                     // Other controls are skipped.
                     if (information.Count() > 2)
                     {
-                        // Entries flagged ChangeInTFS are removed from the information list before
-                        // new ones are added. The list is iterated through a copy so that removal
-                        // does not disturb the loop.
-                        var theWI = Globals.ThisDocument.taskInformation.lstInformation.Items.Cast<WI>().ToList();
-                        foreach (var wi in theWI)
-                        {
-                            if (wi.ChangeInTFS)
-                                Globals.ThisDocument.taskInformation.lstInformation.Items.Remove(wi);
-                        }
                         if (information[0] == Globals.ThisDocument.IdentifiantContent)
                         {
                             // int.Parse throws if the second title part is not a number.
@@ -346,7 +352,7 @@ namespace WordTemplate1
                                 var ff = filteriItem.First().Fields.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.Field>().Where(f => f.ReferenceName == information[2]);
                                 if (ff.Count() > 0)
                                 {
-                                    if (ff.First().Value.ToString().CompareTo(item.Range.Text) > -1)
+                                    if (Convert.ToString(ff.First().Value).CompareTo(item.Range.Text) != 0)
                                     {
                                         WI trouve = new WI { Champ = ff.First(), Work = filteriItem.First(), NewValue = item.Range.Text, ChangeInTFS = true };
                                         Globals.ThisDocument.taskInformation.Information(trouve);
@@ -362,8 +368,9 @@ namespace WordTemplate1
         private void btnSearch_Click(object sender, EventArgs e)
         {
             TFS tfs = new TFS();
-            // int.Parse throws when the box is empty or not numeric.
-            wi = tfs.GetWorkitemByID(int.Parse(txtID.Text));
+            // A box that is empty or not numeric finds no work item.
+            int id;
+            wi = int.TryParse(txtID.Text, out id) ? tfs.GetWorkitemByID(id) : null;
             if (wi != null)
             {
                 List<Microsoft.TeamFoundation.WorkItemTracking.Client.Field> Fieldds = wi.Fields.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.Field>().ToList();
@@ -372,6 +379,9 @@ namespace WordTemplate1
                 // shows the value and carries the reference name in its Tag.
                 var fieldsBindingSource = new BindingSource();
                 fieldsBindingSource.DataSource = Fieldds;
+                // The bindings of an earlier search are replaced.
+                label1.DataBindings.Clear();
+                label2.DataBindings.Clear();
                 Binding b1 = new Binding("Text", fieldsBindingSource, "Name");
                 Binding b0 = new Binding("Tag", fieldsBindingSource, "WorkItem.Id");
                 label1.DataBindings.Add(b1);
@@ -386,10 +396,9 @@ namespace WordTemplate1
 
         private void label1_DoubleClick(object sender, EventArgs e)
         {
-            string id = txtID.Text;
+            string id = wi.Id.ToString();
             // Reads the reference name from label2's Tag, set by the binding in btnSearch_Click.
-            // The id in the title comes from txtID, so the text box must still hold the id that
-            // was searched.
+            // The id in the title is the searched work item's.
             string information = ((Control)dataRepeater.CurrentItem).Controls["label2"].Tag.ToString();
             string value = ((Control)dataRepeater.CurrentItem).Controls["label2"].Text;
             AddContents.AddContentText(Microsoft.Office.Interop.Word.WdContentControlType.wdContentControlRichText, Globals.ThisDocument.IdentifiantContent + "|" + id + "|" + information,
@@ -399,7 +408,7 @@ namespace WordTemplate1
 
         private void dataRepeater_ItemTemplate_DoubleClick(object sender, EventArgs e)
         {
-            string id = txtID.Text;
+            string id = wi.Id.ToString();
             string information = ((Control)dataRepeater.CurrentItem).Controls["label2"].Tag.ToString();
             string value = ((Control)dataRepeater.CurrentItem).Controls["label2"].Text;
             AddContents.AddContentText(Microsoft.Office.Interop.Word.WdContentControlType.wdContentControlRichText, Globals.ThisDocument.IdentifiantContent + "|" + id + "|" + information,
@@ -468,19 +477,16 @@ namespace WordTemplate1
         {
             if (trvWI.SelectedNode != null)
             {
-                if (trvWI.SelectedNode.Tag != null)
+                if (trvWI.SelectedNode.Tag is WorkItem)
+                { return (WorkItem)trvWI.SelectedNode.Tag; }
+                else
                 {
-                    if (trvWI.SelectedNode.Tag is WorkItem)
-                    { return (WorkItem)trvWI.SelectedNode.Tag; }
-                    else
+                    TreeNode node = trvWI.SelectedNode.Parent;
+                    while (node != null)
                     {
-                        TreeNode node = trvWI.SelectedNode.Parent;
-                        while (node != null)
-                        {
-                            if (node.Tag is WorkItem)
-                            { return (WorkItem)node.Tag; }
-                            node = node.Parent;
-                        }
+                        if (node.Tag is WorkItem)
+                        { return (WorkItem)node.Tag; }
+                        node = node.Parent;
                     }
                 }
             }

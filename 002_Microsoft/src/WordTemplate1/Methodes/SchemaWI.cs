@@ -15,7 +15,7 @@ namespace WordTemplate1.Methodes
     {
         /// <summary>
         /// Returns the Label of the nearest Group around the first Control element in the form
-        /// layout whose markup mentions the field's reference name. Falls back to
+        /// layout whose markup names the field's reference name in quotes. Falls back to
         /// IdentifiantContent when none is found, and returns an empty string when the search
         /// throws.
         /// </summary>
@@ -24,15 +24,15 @@ namespace WordTemplate1.Methodes
 
             // Load runs outside the try, so a form layout that does not parse as XML throws to the
             // caller rather than returning an empty string.
-            byte[] byteArray = Encoding.ASCII.GetBytes(w.DisplayForm);
+            byte[] byteArray = Encoding.UTF8.GetBytes(w.DisplayForm);
             MemoryStream stream = new MemoryStream(byteArray);
 
             XDocument xml = null;
             xml = XDocument.Load(stream);
             try{
-            // Matching is by substring on the whole node markup, so a reference name that is a
-            // prefix of another can match the wrong control.
-            List<XNode> xx = xml.DescendantNodes().ToList().Where(x => x.ToString().Contains(f.ReferenceName) && x.ToString().StartsWith("<Control")).ToList();
+            // Matching is by the quoted reference name in the node markup, so a reference name
+            // that is a prefix of another does not match the other control.
+            List<XNode> xx = xml.DescendantNodes().ToList().Where(x => x.ToString().Contains("\"" + f.ReferenceName + "\"") && x.ToString().StartsWith("<Control")).ToList();
 
             if (xx.Count > 0)
             {
