@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Word (the host program): an in-memory document that implements the
-// Word interop interfaces declared in 002_Microsoft, with only the members the program calls.
+// Word interop interfaces declared in Microsoft/Office, with only the members the program calls.
 // It keeps the content controls (ID, title, tag, lock, text, type, gallery settings), the
 // selection, the custom document properties and the attached template with its building blocks.
 using System;
