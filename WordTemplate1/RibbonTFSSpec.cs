@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Office.Tools;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using Microsoft.Office.Interop.Word;
-using Methodes.WordTemplate1;
+using WordTemplate1.Methodes;
 using WordTemplate1.Objets;
 using WordTemplate1.Formulaire;
 using Microsoft.TeamFoundation.WorkItemTracking.Client;

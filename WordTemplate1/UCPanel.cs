@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
-using Methodes.WordTemplate1;
 using Microsoft.TeamFoundation.WorkItemTracking.Client;
 using WordTemplate1.Objets;
 using WordTemplate1.Formulaire;

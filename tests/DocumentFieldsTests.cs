@@ -260,8 +260,8 @@ namespace WordTemplate1.Tests
                 }
                 Globals.Ribbons.RibbonTFSSpec.btnRefrech.PerformClick();
                 Assert.Empty(Changes(doc));
-                Assert.True(global::Methodes.WordTemplate1.Contents.GetReadOnly("SYSTEM.REV"));
-                Assert.False(global::Methodes.WordTemplate1.Contents.GetReadOnly("System.Title"));
+                Assert.True(Contents.GetReadOnly("SYSTEM.REV"));
+                Assert.False(Contents.GetReadOnly("System.Title"));
             });
         }
 

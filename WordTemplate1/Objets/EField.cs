@@ -38,7 +38,7 @@ namespace WordTemplate1.Objets
             _name = field.Name;
             ReadOnly = !field.IsEditable;
             if (!ReadOnly)
-                ReadOnly = global::Methodes.WordTemplate1.Contents.GetReadOnly(field.ReferenceName);
+                ReadOnly = Contents.GetReadOnly(field.ReferenceName);
 
             // A null server value leaves ValueTFS as the empty string rather than null, so Trim
             // and comparisons in Modify do not throw.

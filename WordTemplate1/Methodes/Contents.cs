@@ -2,20 +2,20 @@ using System;
 using System.Linq;
 using Word = Microsoft.Office.Interop.Word;
 
-namespace Methodes.WordTemplate1
+namespace WordTemplate1.Methodes
 {
     public class Contents
     {
-        internal static Word.ContentControl AddContentText(global::WordTemplate1.Objets.EField element)
+        internal static Word.ContentControl AddContentText(Objets.EField element)
         {
 
             // The title has the form prefix|id|referenceName, for example "X|42|System.Title", so
             // a control can be traced back to its work item and field.
-            string identifantContent = global::WordTemplate1.Globals.ThisDocument.IdentifiantContent + "|" + element.Workitem.Id + "|" + element.ReferenceName;
-            string name = element.ValueTFS.ToString();
+            string identifantContent = Globals.ThisDocument.IdentifiantContent + "|" + element.Workitem.Id + "|" + element.ReferenceName;
+            string name = element.ValueTFS;
 
             object missing = System.Reflection.Missing.Value;
-            Word.ContentControl HD = global::WordTemplate1.Globals.ThisDocument.ContentControls.Add(element.wdContentControl, ref missing);
+            Word.ContentControl HD = Globals.ThisDocument.ContentControls.Add(element.wdContentControl, ref missing);
             HD.Title = identifantContent;
             HD.Range.Text = name;
             // Locking follows ReadOnly, so identifier and revision fields cannot be edited in the
@@ -40,9 +40,9 @@ namespace Methodes.WordTemplate1
         public static void AddContentBlock()
         {
             object missing = System.Reflection.Missing.Value;
-            Word.ContentControl HD = global::WordTemplate1.Globals.ThisDocument.ContentControls.Add(Word.WdContentControlType.wdContentControlBuildingBlockGallery, ref missing);
+            Word.ContentControl HD = Globals.ThisDocument.ContentControls.Add(Word.WdContentControlType.wdContentControlBuildingBlockGallery, ref missing);
             HD.BuildingBlockType = Microsoft.Office.Interop.Word.WdBuildingBlockTypes.wdTypeQuickParts;
-            HD.BuildingBlockCategory = global::WordTemplate1.Globals.ThisDocument.CATEGORIE1;
+            HD.BuildingBlockCategory = Globals.ThisDocument.CATEGORIE1;
             HD.Title = "Insert block for Team For Word";
         }
     }
