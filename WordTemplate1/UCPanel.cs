@@ -59,11 +59,11 @@ namespace WordTemplate1
                 // Setting the collection resets the counter, rebuilds the item list, clears the
                 // tree and the elements and reloads everything. The count is shown again only
                 // after loading ends.
-                listWorkItem = value.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>().ToList<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>();
+                listWorkItem = value.Cast<WorkItem>().ToList();
                 trvWI.Nodes.Clear();
                 listElement.Clear();
                 // Each distinct type name gets one top-level node.
-                type = (from t in listWorkItem.Cast<WorkItem>() select t.Type.Name).Distinct().ToList<string>();
+                type = (from t in listWorkItem select t.Type.Name).Distinct().ToList();
                 ChargementData();
                 txtCountWI.Text = "Nb Workitem : " + listWorkItem.Count;
             }
@@ -85,10 +85,9 @@ namespace WordTemplate1
                 SetAddTreeNode(treeType);
             }
             // Only field elements are matched against the document's content controls.
-            var list = from Element search in listElement where search.Type==TypeElement.Field select search;
-            foreach (object item in Globals.ThisDocument.ContentControls)
+            var list = from search in listElement where search.Type==TypeElement.Field select search;
+            foreach (ContentControl cc in Globals.ThisDocument.ContentControls)
             {
-                ContentControl cc = (ContentControl)item;
                 var fields = list.Cast<EField>();
                 if (fields.Count() > 0)
                 {
@@ -149,12 +148,12 @@ namespace WordTemplate1
 
         private void AddWi(string t, TreeNode treeType) 
         {
-            var search = from WorkItem w in listWorkItem where w.Type.Name == t select w;
+            var search = from w in listWorkItem where w.Type.Name == t select w;
             int percent = 1;
             int count = search.Count();
             int increment = 1;
            
-            foreach (object w in search)
+            foreach (WorkItem work in search)
             {
                 // Progress is computed per type, from the position in the loop. With 4 items it
                 // reports 25, 50, 75 and 100. When count is 0 the loop body never runs, so there
@@ -162,9 +161,7 @@ namespace WordTemplate1
                 percent = increment * 100 / count;
                 increment++;
                 SetWaite(percent);
-                WorkItem work = (WorkItem)w;
-                TreeNode treeWI = null;
-                treeWI = new TreeNode(work.Title);
+                TreeNode treeWI = new TreeNode(work.Title);
                 // The image indexes refer to imageList1: 6 is the attachment icon and 5 is the
                 // link icon.
                 TreeNode attach = new TreeNode("Attachement" , 6, 6);
@@ -178,53 +175,46 @@ namespace WordTemplate1
 
                 if (work.Attachments.Count > 0)
                 {
-                    foreach (object attachmentItem in work.Attachments)
+                    foreach (Attachment at in work.Attachments)
                     {
-                        Attachment at = (Attachment)attachmentItem;
                         // Only image attachments are added to the tree and to the element list.
                         if (Images.IsImage(at.Extension))
                         {
 
                             EAPicture ap = new EAPicture(at);
                             ap.Workitem = work;
-                            TreeNode tree = ap.Tree;
-                           
-                            attach.Nodes.Add(tree);
+                            attach.Nodes.Add(ap.Tree);
                             listElement.Add(ap);
                         }
                     }
                 }
             if(work.WorkItemLinks.Count>0){
-                foreach (object o in work.WorkItemLinks)
+                foreach (WorkItemLink link in work.WorkItemLinks)
                 {
-                    WorkItemLink link = (WorkItemLink)o;
-                   
                         TFS t2 = new TFS();
-                        WorkItem WorkItme = t2.GetWorkitemByID(link.TargetId);
+                        t2.GetWorkitemByID(link.TargetId);
                    
                 }
             }
            
             if (work.Links.Count > 0)
             {
-                foreach (object o in work.Links)
+                foreach (Link link in work.Links)
                 {
-                    Link link = (Link)o;
-                    
                     TFS t2 = new TFS();
                     // Only related links are shown. Each one loads the linked work item and lists
                     // that item's fields under the link node.
                     if (link.BaseType == BaseLinkType.RelatedLink)
                     {
-                        WorkItem WorkItme = t2.GetWorkitemByID(((RelatedLink)link).RelatedWorkItemId);
+                        WorkItem relatedWorkItem = t2.GetWorkitemByID(((RelatedLink)link).RelatedWorkItemId);
                         
-                        ELink elink = new ELink(link,WorkItme);
+                        ELink elink = new ELink(link,relatedWorkItem);
                        
                         listElement.Add(elink);
                          TreeNode tree = elink.Tree;
                         tree.ContextMenuStrip = cmsRemoveLink;
                         links.Nodes.Add(tree);
-                        DetailWI(WorkItme, tree); 
+                        DetailWI(relatedWorkItem, tree); 
                     }
                    
                 }
@@ -257,7 +247,7 @@ namespace WordTemplate1
                 progressBar.Value = value;
             }
         }
-        delegate void SetAddTN(TreeNode text);
+        delegate void SetAddTN(TreeNode node);
         private void SetAddTreeNode(TreeNode node)
         {
             // Nodes must be added on the thread that owns the tree, so this call also goes through
@@ -426,7 +416,6 @@ namespace WordTemplate1
                         lv.SubItems.Add(string.Empty);
                     lv.SubItems.Add(f.ReferenceName);
                     lv.SubItems.Add(f.WorkItem.Id.ToString());
-                        lv.Tag = f;
                         listView1.Items.Add(lv);
 
 
@@ -461,9 +450,8 @@ namespace WordTemplate1
             WorkItem work = GetSelectedWI();
             if (work == null)
                 return;
-            foreach (object o in Globals.ThisDocument.Application.Selection.Range.ContentControls)
+            foreach (ContentControl cc in Globals.ThisDocument.Application.Selection.Range.ContentControls)
             {
-                ContentControl cc = (ContentControl)o;
                 if (!string.IsNullOrEmpty(cc.Title))
                 {
                     // The title format is "identifier|id|referenceName", the same format written
@@ -506,7 +494,7 @@ namespace WordTemplate1
                                             // The title is rewritten with the selected work item's
                                             // id, so the control now points to that item.
                                             cc.Title = string.Format("{0}|{1}|{2}", Globals.ThisDocument.IdentifiantContent, work.Id, information[2]);
-                                            cc.Range.Text = search2.First().ValueTFS.ToString();
+                                            cc.Range.Text = search2.First().ValueTFS;
                                             search2.First().AddContentControl(cc);
 
                                             // on remet le verrou lock de la modification du contenu
@@ -570,8 +558,7 @@ namespace WordTemplate1
                     // resolved by checking ancestors. The direct parent is tried first.
                     if (trvWI.SelectedNode.Parent != null && trvWI.SelectedNode.Parent.Tag is WorkItem )
                     {
-                        WorkItem w = (WorkItem)trvWI.SelectedNode.Parent.Tag;
-                        return w;
+                        return (WorkItem)trvWI.SelectedNode.Parent.Tag;
                     }
                     TreeNode parent = trvWI.SelectedNode.Parent;
                     while (parent != null)
@@ -600,11 +587,11 @@ namespace WordTemplate1
         /// The argument is the Enabled value applied to every direct child control. The constructor
         /// passes false, so the panel starts disabled.
         /// </summary>
-        internal void ActiveCompoment(bool desactive=true)
+        internal void ActiveCompoment(bool active=true)
         {
             foreach (Control c in Controls)
             {
-                c.Enabled = desactive;
+                c.Enabled = active;
             }
         }
         private void ajoutDunePièceJointeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -677,9 +664,9 @@ namespace WordTemplate1
             // An existing element for the same field and work item is reused, so the inserted
             // control stays tied to the loaded element. Otherwise a new element is built from the
             // Field stored in the row's Tag.
-            EField foo = listElement.Where(search2 => search2.Type == TypeElement.Field).Cast<EField>().Where(search => search.ReferenceName == rn && search.Workitem.Id == id).FirstOrDefault();
-            if (foo != null)
-                Contents.AddContentText(foo);
+            EField field = listElement.Where(search2 => search2.Type == TypeElement.Field).Cast<EField>().Where(search => search.ReferenceName == rn && search.Workitem.Id == id).FirstOrDefault();
+            if (field != null)
+                Contents.AddContentText(field);
             else
                 Contents.AddContentText(new EField( item.Tag as Field));
         }
