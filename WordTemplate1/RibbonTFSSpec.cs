@@ -54,14 +54,14 @@ namespace WordTemplate1
             }
 
             //Type de worktiem
-            List<WorkItemType> WorkItemType = tfs.GetWorkitemType();
+            List<WorkItemType> workItemTypes = tfs.GetWorkitemType();
 
             // Cleared before refilling so that connecting again does not duplicate the types.
             cbbTypeWorkitem.Items.Clear();
 
-            if (WorkItemType != null)
+            if (workItemTypes != null)
             {
-                foreach (var wType in WorkItemType)
+                foreach (var wType in workItemTypes)
                 {
                     RibbonDropDownItem ribbonDropDownItem1 = Factory.CreateRibbonDropDownItem();
                     ribbonDropDownItem1.Label = wType.Name;

@@ -292,7 +292,7 @@ namespace WordTemplate1
                 WorkItemStore store = tfsTP.GetService<WorkItemStore>();
                 // Fallback query that returns every item in the project ordered by title; @project
                 // is bound from the dictionary below.
-                string iteration = "Select [System.ID] from WorkItem WHERE [System.TeamProject] = @project Order by [System.Title]";
+                string allWorkItemsQuery = "Select [System.ID] from WorkItem WHERE [System.TeamProject] = @project Order by [System.Title]";
 
 
                 if (query != null)
@@ -313,7 +313,7 @@ namespace WordTemplate1
                 {
                     try
                     {
-                        workItems = store.Query(iteration, new System.Collections.Generic.Dictionary<string, string> { { "project", project.Name } }); // all items in the team project
+                        workItems = store.Query(allWorkItemsQuery, new System.Collections.Generic.Dictionary<string, string> { { "project", project.Name } }); // all items in the team project
                     }
                     catch (Exception e)
                     {

@@ -167,8 +167,6 @@ namespace WordTemplate1
                 {
                     if (lstInformation.SelectedItem is Element)
                     {
-                        Element element = lstInformation.SelectedItem as Element;
-
                         this.menuDetail.Text = "See the detail";
                         this.menuMAJWorkitem.Text = "Update the WorkItem";
                         this.menuMAJDocument.Text = "Update the document";

@@ -362,11 +362,10 @@ namespace WordTemplate1.Formulaire
         {
             // F2 editing is limited to non-root nodes; the rename reaches the server through
             // AfterLabelEdit.
-            TreeView treeview = tvIteration;
             // si F2 est appuyé et que le node selectionné n'est pas une racine
-            if (e.KeyCode == Keys.F2 && treeview.SelectedNode != null && treeview.SelectedNode.Parent != null)
+            if (e.KeyCode == Keys.F2 && tvIteration.SelectedNode != null && tvIteration.SelectedNode.Parent != null)
             {
-                treeview.SelectedNode.BeginEdit();
+                tvIteration.SelectedNode.BeginEdit();
             }
         }
 
@@ -378,11 +377,10 @@ namespace WordTemplate1.Formulaire
         private void tvArea_KeyUp(object sender, KeyEventArgs e)
         {
             // Roots are excluded, so the fixed root labels are never renamed.
-            TreeView treeview = tvArea;
             // si F2 est appuyé et que le node selectionné n'est pas une racine
-            if (e.KeyCode == Keys.F2 && treeview.SelectedNode != null && treeview.SelectedNode.Parent != null)
+            if (e.KeyCode == Keys.F2 && tvArea.SelectedNode != null && tvArea.SelectedNode.Parent != null)
             {
-                treeview.SelectedNode.BeginEdit();
+                tvArea.SelectedNode.BeginEdit();
             }
         }
 

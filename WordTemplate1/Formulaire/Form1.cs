@@ -57,7 +57,7 @@ namespace WordTemplate1.Formulaire
     }
 
     /// <summary>
-    /// The WPF part of Form1, in its own class so that only this job needs WPF: the Start and the
+    /// The WPF part of Form1, in its own class so that only the workflow needs WPF: the Start and the
     /// Steps on a canvas, an arrow for each transition, hosted in the form through an ElementHost.
     /// </summary>
     internal static class WorkflowView

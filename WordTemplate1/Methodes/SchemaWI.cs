@@ -23,7 +23,7 @@ namespace WordTemplate1.Methodes
                 if (lstNode.Count() > 0)
                 {
                     string value = string.Empty;
-                    var gouup = GetGroupOrTab(lstNode.First(), ref value);
+                    GetGroupOrTab(lstNode.First(), ref value);
                     if (!string.IsNullOrEmpty(value))
                         return value;
                 }

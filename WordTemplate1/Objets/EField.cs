@@ -101,7 +101,6 @@ namespace WordTemplate1.Objets
                 // value just written.
                 ValueTFS = ValueDocument;
                 Workitem.Save();
-                Workitem.Save();
                 IsModify = false;
             }
         }
