@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WordTemplate1.Tests
 {
-    /// <summary>Jobs 1, 2, 9, 10: connect, refresh, choose a query, node detail. Mutates work item 2 only.</summary>
+    /// <summary>Connect, refresh, choose a query, node detail. Mutates work item 2 only.</summary>
     public class ConnectTests
     {
         // The store's current answer to a stored query, read at test time.

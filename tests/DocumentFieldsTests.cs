@@ -12,7 +12,8 @@ using ContentControl = WordHost.WordContentControl;
 
 namespace WordTemplate1.Tests
 {
-    // Jobs 3, 11, 18, 19, 20, 21: fields in the document. Only work item 6 is written.
+    // Fields in the document: insert, edit, delete, the changed list, the changes pane, publish.
+    // Only work item 6 is written.
     public class DocumentFieldsTests
     {
         // The node of the item's own tree (not under another item's links) whose tag matches.

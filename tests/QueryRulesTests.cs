@@ -8,7 +8,7 @@ using static WordTemplate1.Tests.ConnectTests;
 
 namespace WordTemplate1.Tests
 {
-    /// <summary>The rules jobs 1, 2 and 9 rest on: the WIQL run, the flattened query list, the field categories.</summary>
+    /// <summary>The rules that connecting, refreshing and choosing a query rest on: the WIQL run, the flattened query list, the field categories.</summary>
     public class QueryRulesTests
     {
         private static string V(WorkItem w, string field)

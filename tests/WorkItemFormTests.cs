@@ -11,7 +11,7 @@ using Xunit;
 
 namespace WordTemplate1.Tests
 {
-    /// <summary>Jobs 6, 12, 13, 14: create, search by ID, open and apply a work item.</summary>
+    /// <summary>Create, search by ID, open and apply a work item.</summary>
     public class WorkItemFormTests
     {
         private static int ItemCount()
