@@ -22,8 +22,6 @@ namespace WordTemplate1
         /// </summary>
         public static Microsoft.Office.Interop.Word.ContentControl AddContentText(Microsoft.Office.Interop.Word.WdContentControlType type, string title, string text)
         {
-            List<PictureContentControl> pictureContentControls = new List<PictureContentControl>();
-
             Microsoft.Office.Interop.Word.ContentControl   richTextCC;
             richTextCC = Globals.ThisDocument.ContentControls.Add(type, Type.Missing) as Microsoft.Office.Interop.Word.ContentControl;
             richTextCC.Title = title;

@@ -64,13 +64,7 @@ namespace WordTemplate1
             set
             {
                 txtCountWI.Text = "Nb Workitem : 0 ";
-                List<Microsoft.Office.Interop.Word.ContentControl> ccControls = new List<Word.ContentControl>();
                 listWorkItem = value.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem>().ToList();
-                if (listWorkItem != null)
-                {
-                    var ff = listWorkItem.SelectMany(g => Globals.ThisDocument.ContentControls.Cast<Microsoft.Office.Interop.Word.ContentControl>(),
-                        (g, cc) => new { g, cc }).Where(e => e.cc.Title.Contains(e.g.Id.ToString())).Select(e => e.g);
-                }
                 trvWI.Nodes.Clear();
 
                 // Must be filled before the worker starts, because DoWork reads this list to
@@ -112,7 +106,7 @@ namespace WordTemplate1
         }
         private void AddWi(string t, TreeNode treeType)
         {
-            var filetypes = listWorkItem.Cast<WorkItem>().Where(w => w.Type.Name == t);
+            var filetypes = listWorkItem.Where(w => w.Type.Name == t);
             // Progress is counted per work item type, so the bar fills once for each type rather
             // than once for the whole list.
             int i = 1, total = filetypes.Count(), incrementProgressBar = 1;
@@ -123,12 +117,11 @@ namespace WordTemplate1
                 i = (incrementProgressBar * 100) / total;
                 incrementProgressBar++;
                 SetWaite(i);
-                TreeNode wiNode = null;
-                wiNode = new TreeNode(w.Title);
+                TreeNode wiNode = new TreeNode(w.Title);
                 if (w.Attachments.Count > 0)
                 {
                     // Image index 0 is "Folder.png" in imageList1.
-                    var categorie = new TreeNode("" + "Attachement", 0, 0);
+                    var categorie = new TreeNode("Attachement", 0, 0);
                     wiNode.Nodes.Add(categorie);
                     foreach (Attachment a in w.Attachments)
                     {
@@ -137,14 +130,14 @@ namespace WordTemplate1
                 }
                 if (w.WorkItemLinks.Count > 0)
                 {
-                    var categorie = new TreeNode("" + "Children", 0, 0);
+                    var categorie = new TreeNode("Children", 0, 0);
                     wiNode.Nodes.Add(categorie);
                     foreach (WorkItemLink li in w.WorkItemLinks)
                     {
                         TFS tfs = new TFS();
                         // Each link is looked up on the server by its TargetId, and that item's
                         // fields are listed under "Children".
-                        WorkItem wi = tfs.GetWorkitemByID((li).TargetId);
+                        WorkItem wi = tfs.GetWorkitemByID(li.TargetId);
                         DetailWI(wi, categorie);
                     }
                 }
@@ -176,7 +169,7 @@ namespace WordTemplate1
 
             }
         }
-        private delegate void SetAddTN(TreeNode text);
+        private delegate void SetAddTN(TreeNode node);
         /// <summary>
         /// Same marshalling as SetWaite. A node built on the worker is attached to trvWI only on
         /// the UI thread.
@@ -373,12 +366,12 @@ namespace WordTemplate1
             wi = int.TryParse(txtID.Text, out id) ? tfs.GetWorkitemByID(id) : null;
             if (wi != null)
             {
-                List<Microsoft.TeamFoundation.WorkItemTracking.Client.Field> Fieldds = wi.Fields.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.Field>().ToList();
+                List<Microsoft.TeamFoundation.WorkItemTracking.Client.Field> fields = wi.Fields.Cast<Microsoft.TeamFoundation.WorkItemTracking.Client.Field>().ToList();
 
                 // Each field becomes one repeater row. label1 shows the field name, and label2
                 // shows the value and carries the reference name in its Tag.
                 var fieldsBindingSource = new BindingSource();
-                fieldsBindingSource.DataSource = Fieldds;
+                fieldsBindingSource.DataSource = fields;
                 // The bindings of an earlier search are replaced.
                 label1.DataBindings.Clear();
                 label2.DataBindings.Clear();
@@ -511,11 +504,11 @@ namespace WordTemplate1
         /// true enables every direct child control and false disables them. The constructor passes
         /// false, so the panel starts disabled until something calls this with true.
         /// </summary>
-        internal void ActiveCompoment(bool desactive=true)
+        internal void ActiveCompoment(bool active=true)
         {
             foreach (Control comp in this.Controls)
             {
-                comp.Enabled = desactive;
+                comp.Enabled = active;
             }
         }
          #endregion

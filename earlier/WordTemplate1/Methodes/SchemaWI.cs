@@ -27,8 +27,7 @@ namespace WordTemplate1.Methodes
             byte[] byteArray = Encoding.UTF8.GetBytes(w.DisplayForm);
             MemoryStream stream = new MemoryStream(byteArray);
 
-            XDocument xml = null;
-            xml = XDocument.Load(stream);
+            XDocument xml = XDocument.Load(stream);
             try{
             // Matching is by the quoted reference name in the node markup, so a reference name
             // that is a prefix of another does not match the other control.
@@ -37,7 +36,7 @@ namespace WordTemplate1.Methodes
             if (xx.Count > 0)
             {
                 string value= string.Empty;
-                var result = GetGroupOrTab(xx.First(), ref value);
+                GetGroupOrTab(xx.First(), ref value);
 
                 if (!string.IsNullOrEmpty(value)) return value;
             }
