@@ -93,12 +93,9 @@ namespace WordTemplate1.Methodes
                 try
                 {
 
-                    Element element;
-
                     // A malformed Guid throws here and is caught below.
                     Guid guid = new Guid(cc.Tag);
-                    element = Globals.ThisDocument.taskPanel.ListElement.Where(search => search.Id == guid).FirstOrDefault();
-                    return element;
+                    return Globals.ThisDocument.taskPanel.ListElement.Where(search => search.Id == guid).FirstOrDefault();
 
                 }
                 catch (Exception)
